@@ -1,0 +1,7 @@
+namespace DalleVia.Services
+{
+    public interface IReadService<T>
+    {
+        T Read();
+    }
+}

@@ -1,0 +1,9 @@
+using DalleVia.Model;
+
+namespace DalleVia.Services
+{
+    public interface ISaveService
+    {
+        bool Save();
+    }
+}
