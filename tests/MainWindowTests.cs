@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DalleVia;
 using DalleVia.Presenter;
 using Xunit;
 

@@ -5,7 +5,7 @@ namespace DalleVia.Helpers
     /// </summary>
     public static class Frame
     {
-        public const byte DEVICE_ID = 135; //domyślny adres Modbus urządzenia
+        const byte DEVICE_ID = 135; //domyślny adres Modbus urządzenia
 
         const byte FUNCTION_HOLDING_READ = 0x03;
         const byte FUNCTION_INPUT_READ = 0x04;
