@@ -30,6 +30,7 @@ namespace DalleVia.Tests
             rows[0].Cells[2].Value = "Kocioł; hala";
             rows[0].Cells[4].Value = "0,125°C";
             rows[0].Cells[6].Value = true;
+            rows[1].Cells[2].Value = "piętro 1\r\npiętro 2";
             string file = Path.GetTempFileName();
 
             Call(presenter, "UpdateSensorRepository");
@@ -43,6 +44,7 @@ namespace DalleVia.Tests
             Assert.Equal(1, rows[0].Cells[0].Value);
             Assert.Equal("28 FF 4C 1A 62 16 04 9E ", rows[0].Cells[1].Value);
             Assert.Equal("Kocioł; hala", rows[0].Cells[2].Value);
+            Assert.Equal("piętro 1\r\npiętro 2", rows[1].Cells[2].Value);
             Assert.Equal("0,125°C", rows[0].Cells[4].Value);
             Assert.Equal(true, rows[0].Cells[6].Value);
             Assert.Equal("8000", rows[39].Cells[7].Value);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using DalleVia.Model;
 
 namespace DalleVia.Services
@@ -24,7 +25,8 @@ namespace DalleVia.Services
             var properties = typeof(Sensor).GetProperties();
             try
             {
-                string[] lines = File.ReadAllLines(_fileName, Encoding.UTF8);
+                // wiersze kończy koniec linii poza cudzysłowem (pole w cudzysłowie może zawierać koniec linii)
+                string[] lines = Regex.Split(File.ReadAllText(_fileName, Encoding.UTF8), @"(?:\r\n|\n|\r)(?=(?:[^""]*""[^""]*"")*[^""]*$)");
                 if (lines.Length == 0 || lines[0] != string.Join(SaveToCSVService.SEPARATOR.ToString(), properties.Select(p => p.Name)))
                     return null;
 

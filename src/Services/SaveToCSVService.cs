@@ -41,11 +41,11 @@ namespace DalleVia.Services
         }
 
         /// <summary>
-        /// Pole zawierające separator lub cudzysłów trafia do pliku w cudzysłowie
+        /// Pole zawierające separator, cudzysłów lub koniec linii trafia do pliku w cudzysłowie
         /// </summary>
         static string Quote(string value)
         {
-            if (value.IndexOf(SEPARATOR) < 0 && value.IndexOf('"') < 0)
+            if (value.IndexOfAny(new[] { SEPARATOR, '"', '\r', '\n' }) < 0)
                 return value;
             return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
