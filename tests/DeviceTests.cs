@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -27,6 +31,7 @@ namespace DalleVia.Tests
             Properties.Settings.Default.Port_COM = _port;
             Properties.Settings.Default.Port_BAUD = "115200";
             _presenter = new MainWindowPresenter();
+            Assert.NotEqual(IntPtr.Zero, _presenter.View.Handle); // the window exists, as in the running program
         }
 
         /// <summary>Sends a frame to the device and gives its answer (checked for CRC).</summary>
@@ -90,6 +95,47 @@ namespace DalleVia.Tests
             _presenter.View.InitializeView();
         }
 
+        [DllImport("libc")]
+        static extern int kill(int pid, int signal);
+
+        /// <summary>Stops the device stand-in (SIGSTOP) or lets it go on (SIGCONT): a device that does not answer.</summary>
+        static void PauseDevice(bool pause)
+        {
+            Assert.Equal(0, kill(int.Parse(Environment.GetEnvironmentVariable("DALLEVIA_DEVICE_PID")), pause ? 19 : 18));
+        }
+
+        /// <summary>
+        /// Answers the message boxes (Mono's MessageBoxForm) that open while it lives; notes their texts and whether
+        /// one came up off the window's thread.
+        /// </summary>
+        sealed class Dialogs : IDisposable
+        {
+            readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+            readonly List<Form> _answered = new List<Form>();
+            public readonly List<string> Texts = new List<string>();
+            public bool OffWindowThread;
+
+            public Dialogs(DialogResult answer)
+            {
+                _timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !_answered.Contains(f)).ToList())
+                    {
+                        _answered.Add(box);
+                        Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        OffWindowThread |= box.InvokeRequired;
+                        box.BeginInvoke(new Action(() => box.DialogResult = answer));
+                    }
+                };
+                _timer.Start();
+            }
+
+            public void Dispose()
+            {
+                _timer.Dispose();
+            }
+        }
+
         void WriteWiFi(string ssid, string password)
         {
             byte[] data = new byte[255];
@@ -122,6 +168,24 @@ namespace DalleVia.Tests
             Assert.True(view.radioButConv2.Checked);
             Assert.False(view.checkBoxAutopodmiana.Checked);
             Assert.True(view.radioButtonRelayMethodeHysteresis.Checked);
+
+            // while online (reading the loaded sensors) the monitoring stops before the port is used
+            _presenter.OnWczytCzuj1Click();
+            _presenter.OnDomyslneClick();
+            _presenter.OnOnlineClick();
+            _presenter.OnUstawieniaClick();
+            Assert.Equal("17", view.textBoxAdresIP.Text);
+            Assert.True(view.radioButton19200.Checked);
+            Assert.False(view.butOnline.Font.Bold);
+
+            WaitFor(() => !view.BW_monit.IsBusy);
+            _presenter.OnOnlineClick();
+            using (var dialogs = new Dialogs(DialogResult.Yes))
+            {
+                _presenter.onZapiszClick();
+                Assert.Equal(new[] { "Czy na pewno chcesz zmienić ustawienia komunikacji", "Zapisano parametry" }, dialogs.Texts);
+            }
+            Assert.False(view.butOnline.Font.Bold);
         }
 
         [Fact]
@@ -165,9 +229,13 @@ namespace DalleVia.Tests
             SaveTwoSensors();
             _presenter.OnSearchButClick();
             _presenter.TimeForReadingSensor();
-            _presenter.OnWczytCzuj1Click();
             var saved = _presenter.View.TabCzujnikiWPamieci.Rows;
             var found = _presenter.View.TabCzujWysz.Rows;
+            bool offWindowThread = false;
+            int windowThread = Thread.CurrentThread.ManagedThreadId;
+            DataGridViewCellEventHandler changed = (s, e) => offWindowThread |= Thread.CurrentThread.ManagedThreadId != windowThread;
+            _presenter.View.TabCzujnikiWPamieci.CellValueChanged += changed;
+            _presenter.View.TabCzujWysz.CellValueChanged += changed;
 
             _presenter.OnOnlineClick();
             WaitFor(() => "" + found[3].Cells[5].Value == Convert.ToString(101.3f) + " kPa");
@@ -180,6 +248,8 @@ namespace DalleVia.Tests
             Assert.Equal(Color.White, saved[1].Cells[0].Style.BackColor);
             Assert.Equal(Convert.ToString(45.2f) + " %", found[2].Cells[4].Value);
             Assert.Equal("Monitoring temperatury wyłączony", MainWindowTests.StatusText(_presenter.View));
+            Assert.Equal(ON_BUS, saved[0].Cells[1].Value);
+            Assert.False(offWindowThread);
         }
 
         [Fact]
@@ -194,9 +264,11 @@ namespace DalleVia.Tests
             Assert.True(_presenter.View.checkBoxWiFiActive.Checked);
         }
 
-        void WatchWiFiTab(string password, Func<bool> until)
+        void WatchWiFiTab(string password, Func<bool> until, bool online = false)
         {
             WriteWiFi("DalleNet", password);
+            if (online)
+                _presenter.OnOnlineClick();
             _presenter.WIFI_previewActivate();
             try
             {
@@ -212,12 +284,51 @@ namespace DalleVia.Tests
         [Fact]
         public void WiFiTab_ShowsModuleStatusAndItsError()
         {
-            WatchWiFiTab("dalle2026", () => Label(_presenter.View, 3).EndsWith("192.168.1.50"));
+            WatchWiFiTab("dalle2026", () => Label(_presenter.View, 3).EndsWith("192.168.1.50"), true);
             Assert.Equal("STATUS:        WiFi connected with IP", Label(_presenter.View, 1));
+            Assert.False(_presenter.View.BW_monit.IsBusy);
             Assert.Equal("Wyłączono odczyt stanu modułu WIFI", MainWindowTests.StatusText(_presenter.View));
 
             WatchWiFiTab("zle haslo", () => Label(_presenter.View, 6) == "WIFI REASON AUTH FAIL");
             Assert.Equal("STATUS:        WiFi disconected", Label(_presenter.View, 1));
+        }
+
+        [Fact]
+        public void WiFiCredentialsSavedFromTheTab_ConnectTheModule_AndASilentDeviceIsReported()
+        {
+            var view = _presenter.View;
+            view.textBoxSSID.Text = "DalleNet";
+            view.textBoxPASS.Text = "dalle2026";
+            view.checkBoxWiFiActive.Checked = true;
+            string question = "Czy na pewno chcesz zapisać parametry sieci Wi-Fi? Aktualnie zapisane dane zostaną nadpisane";
+            WriteWiFi("DalleNet", "zle haslo");
+            var dialogs = new Dialogs(DialogResult.Yes);
+            _presenter.WIFI_previewActivate();
+            try
+            {
+                _presenter.butWIFISet();
+                WaitFor(() => Label(view, 1) == "STATUS:        WiFi connected with IP");
+                Assert.Equal(new[] { question }, dialogs.Texts);
+                Assert.False(dialogs.OffWindowThread);
+
+                PauseDevice(true);
+                try
+                {
+                    _presenter.butWIFISet();
+                    WaitFor(() => dialogs.Texts.Count == 3);
+                }
+                finally
+                {
+                    PauseDevice(false);
+                }
+                Assert.Equal(new[] { question, question, "Brak odpowiedzi urządzenia" }, dialogs.Texts);
+            }
+            finally
+            {
+                dialogs.Dispose();
+                _presenter.WIFI_previewDisactivate();
+                WaitFor(() => !_presenter.View.BW_WiFI_monit.IsBusy);
+            }
         }
 
         [Fact]

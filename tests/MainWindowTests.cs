@@ -11,6 +11,7 @@ namespace DalleVia.Tests
     public class MainWindowTests
     {
         const int CODES = MainWindowPresenter.COLUMN_NB_SAVED_SENSORS_CODES;
+        const int PRESS_CORE = MainWindowPresenter.COLUMN_NB_SAVED_SENSORS_PRESS_CORE;
 
         internal static string StatusText(MainWindowView view)
         {
@@ -96,11 +97,15 @@ namespace DalleVia.Tests
             Assert.Equal(new[] { second, first }, new[] { SavedCode(presenter, 0), SavedCode(presenter, 1) });
             Assert.Equal("Humi1N Sensor 2", presenter.View.TabCzujnikiWPamieci.Rows[0].Cells[2].Value);
 
+            var saved = presenter.View.TabCzujnikiWPamieci.Rows;
+            saved[1].Cells[PRESS_CORE].Value = "7";
             MouseDown(presenter, presenter.View.TabCzujnikiWPamieci, 1);
             Click(presenter, "Up", false);
             Assert.Equal(new[] { first, second }, new[] { SavedCode(presenter, 0), SavedCode(presenter, 1) });
+            Assert.Equal("7", saved[0].Cells[PRESS_CORE].Value);
             Click(presenter, "Down", false);
             Assert.Equal(new[] { second, first }, new[] { SavedCode(presenter, 0), SavedCode(presenter, 1) });
+            Assert.Equal("7", saved[1].Cells[PRESS_CORE].Value);
 
             MouseDown(presenter, presenter.View.TabCzujnikiWPamieci, 0);
             Click(presenter, "Del", false);

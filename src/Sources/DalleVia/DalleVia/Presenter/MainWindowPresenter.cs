@@ -831,6 +831,11 @@ namespace DalleVia.Presenter
         /// </summary>
         public void OnUstawieniaClick()
         {
+            if (View.BW_monit.IsBusy == true)
+                {
+                StopBW_Monit();
+                Thread.Sleep(500);
+                }
             string error = null;
 
             if (serialMgr.otworz_port(ref error, Properties.Settings.Default.Port_COM, Convert.ToInt32(Properties.Settings.Default.Port_BAUD)))  //otwarcie portu COM
@@ -1044,6 +1049,11 @@ namespace DalleVia.Presenter
             DialogResult WindowRes = MessageBox.Show("Czy na pewno chcesz zmienić ustawienia komunikacji", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (WindowRes == DialogResult.Yes)
                 {
+                if (View.BW_monit.IsBusy == true)
+                    {
+                    StopBW_Monit();
+                    Thread.Sleep(500);
+                    }
                 if (serialMgr.otworz_port(ref error, Properties.Settings.Default.Port_COM, Convert.ToInt32(Properties.Settings.Default.Port_BAUD)))
                 {
 
@@ -1277,18 +1287,18 @@ namespace DalleVia.Presenter
                         else if (i == 2)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.ROMkodyZapisane, 256, 64);
-                            FillSavedSensorsCodes();
+                            InvokeSave(FillSavedSensorsCodes);
                             ParameterModel.SensorsSavedMonitAllowed = true;
                             }
                         else if (i == 3)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.TempRozdzielczosc, 0, 80);
-                            FillTempResolution();
+                            InvokeSave(FillTempResolution);
                             }
                         else if (i == 4)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.TempKorekta, 0, 80);
-                            FillTempCorrection();
+                            InvokeSave(FillTempCorrection);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
                         else if (i == 5)
@@ -1310,31 +1320,31 @@ namespace DalleVia.Presenter
                         else if (i == 9)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.Descriptions, 512, 128);
-                            FillDescriptions();
+                            InvokeSave(FillDescriptions);
                             View.changeStatusStripText("Odczytano Opisy czujników");
                             }
                         else if (i == 10)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.WilgocKorekta, 0, 80);
-                            FillHumiCorrection();
+                            InvokeSave(FillHumiCorrection);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
                         else if (i == 11)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.TempOnRelay, 0, 80);
-                            FillTempRelayOn();
+                            InvokeSave(FillTempRelayOn);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
                         else if (i == 12)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.TempOffRelay, 0, 80);
-                            FillTempRelayOff();
+                            InvokeSave(FillTempRelayOff);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
                         else if (i == 13)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.Sensors_with_relay, 0, 6);
-                            FillSensorsWithRelay();
+                            InvokeSave(FillSensorsWithRelay);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
 
@@ -1400,43 +1410,51 @@ namespace DalleVia.Presenter
                 if (GetROMCodesFromTable(ref nb) == false)
                     {
                     MessageBox.Show("Zły numer seryjny czujnika nr: " + Convert.ToString(nb + 1), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    serialMgr.zamknij_port(ref error);
                     return;
                     }
 
                 if (GetTempCorrectionFromTable(ref nb) == false)
                     {
                     MessageBox.Show("Zła wartość korrekcji temperatury czujnika nr: " + Convert.ToString(nb + 1), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    serialMgr.zamknij_port(ref error);
                     return;
                     }
                 if (GetResolutionFromTable(ref nb) == false)
                     {
                     MessageBox.Show("Niedozwolona wartość rozdzielczości czujnika nr: " + Convert.ToString(nb + 1), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    serialMgr.zamknij_port(ref error);
                     return;
                     }
                 if (GetDescriptionsFromTable(ref nb) == false)
                     {
                     MessageBox.Show("Niepoprawny format opisu czujnika nr: " + Convert.ToString(nb + 1), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    serialMgr.zamknij_port(ref error);
                     return;
                     }
                 if (GetHumiCorrectionFromTable(ref nb) == false)
                     {
                     MessageBox.Show("Zła wartość korrekcji wilgoci czujnika nr: " + Convert.ToString(nb + 1), "", MessageBoxButtons.OK, MessageBoxIcon.Error);                  
+                    serialMgr.zamknij_port(ref error);
                     return;
                     }
                 if (GetTempOnRelayFromTable(ref nb) == false)
                     {
                     MessageBox.Show("Nie poprawna wartośc temperatury załączenia przekaźnikia z czujnika nr: " + Convert.ToString(nb + 1), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    serialMgr.zamknij_port(ref error);
                     return;
                     }
                 if (GetTempOffRelayFromTable(ref nb) == false)
                     {
                     MessageBox.Show("Nie poprawna wartośc temperatury wyłączenia przekaźnikia z czujnika nr: " + Convert.ToString(nb + 1), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    serialMgr.zamknij_port(ref error);
                     return;
                     }
                 
                 if (getRelaysFromTable(ref nb) == false)
                     {
                     MessageBox.Show("Coś nie tak z konfiguracjąnumeru przekaźnika nr: " + Convert.ToString(nb + 1), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    serialMgr.zamknij_port(ref error);
                     return;
                     }
 
@@ -1891,17 +1909,17 @@ namespace DalleVia.Presenter
                                     {
                                     case 0:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SavedSensors_TempValue, 0, 80);
-                                        FillTemperatureSavedSensors();
+                                        InvokeSave(FillTemperatureSavedSensors);
                                         break;
 
                                     case 1:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.RelayExceedStatus, 0, 6);
-                                        ColorRelayExceeding(1);
+                                        InvokeSave(() => ColorRelayExceeding(1));
                                         break;
 
                                     case 2:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SavedSensors_HumiValue, 0, 80);
-                                        FillHumiditySavedSensors();
+                                        InvokeSave(FillHumiditySavedSensors);
                                         break;
                                     }
                                 Thread.Sleep(100);
@@ -1916,7 +1934,7 @@ namespace DalleVia.Presenter
                                 StopBW_Monit();
                                 Thread.Sleep(100);
                                 View.changeStatusStripText("Wyłączono odczyt z czujników z powodu braku odpowiedzi na 5 zapytań");
-                                break;
+                                return;
                                 }
                             }
                         }
@@ -1967,17 +1985,17 @@ namespace DalleVia.Presenter
                                     {
                                     case 0:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SearchedSensors_TempValue, 0, 80);
-                                        FillTemperatureSearchedSensors();
+                                        InvokeSave(FillTemperatureSearchedSensors);
                                         break;
 
                                     case 1:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SearchedSensors_HumiValue, 0, 80);
-                                        FillHumiditySearchedSensors();
+                                        InvokeSave(FillHumiditySearchedSensors);
                                         break;
 
                                     case 2:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SearchedSensors_PresValue, 0, 80);
-                                        FillPressureSearchedSensors();
+                                        InvokeSave(FillPressureSearchedSensors);
                                         break;
                                     }
                                 }
@@ -1992,6 +2010,7 @@ namespace DalleVia.Presenter
                                 StopBW_Monit();
                                 Thread.Sleep(100);
                                 View.changeStatusStripText("Wyłączono odczyt z czujników z powodu braku odpowiedzi na 5 zapytań");
+                                return;
                                 }
                             }
                         }
@@ -2014,7 +2033,7 @@ namespace DalleVia.Presenter
         /// </summary>
         private void StopBW_Monit()
         {
-            this.recolorTabZapisane();
+            InvokeSave(this.recolorTabZapisane);
             View.BW_monit.CancelAsync();
             Thread.Sleep(100);
             string error = null;
@@ -2049,6 +2068,13 @@ namespace DalleVia.Presenter
                 }
             else
                 cell.Style.Font = font;
+            }
+        private void InvokeSave(Action action)
+            {
+            if (View.InvokeRequired)
+                View.BeginInvoke(action);
+            else
+                action();
             }
         #endregion
 
@@ -2277,6 +2303,7 @@ namespace DalleVia.Presenter
                     w.Y += e.Y;
                     m.Show((DataGridView)sender, w);
                     m.ItemClicked += new ToolStripItemClickedEventHandler(SavedTab_contex_Clicked);
+                    m.Closed += (s, a) => View.BeginInvoke(new Action(m.Dispose));
                     }
                 }
             }
@@ -2322,6 +2349,7 @@ namespace DalleVia.Presenter
                     w.Y += e.Y;
                     m.Show((DataGridView)sender, w);
                     m.ItemClicked += new ToolStripItemClickedEventHandler(SearchedTab_contex_Clicked);
+                    m.Closed += (s, a) => View.BeginInvoke(new Action(m.Dispose));
                     }
                 }
             }
@@ -2440,7 +2468,7 @@ namespace DalleVia.Presenter
             if (ParameterModel.SavedSelectedSensor <= 0 || ParameterModel.SavedSelectedSensor > 40)
                 return false;
 
-            for (int i = 1; i < 11; i++)
+            for (int i = 1; i <= COLUMN_NB_SAVED_SENSORS_PRESS_CORE; i++)
                 {
                 object temp = null;
                 temp = View.TabCzujnikiWPamieci.Rows[ParameterModel.SavedSelectedSensor].Cells[i].Value;
@@ -2460,7 +2488,7 @@ namespace DalleVia.Presenter
             if (ParameterModel.SavedSelectedSensor < 0 || ParameterModel.SavedSelectedSensor >= 39)
                 return false;
 
-            for (int i = 1; i < 11; i++)
+            for (int i = 1; i <= COLUMN_NB_SAVED_SENSORS_PRESS_CORE; i++)
                 {
                 object temp = null;
                 temp = View.TabCzujnikiWPamieci.Rows[ParameterModel.SavedSelectedSensor].Cells[i].Value;
@@ -2729,6 +2757,8 @@ namespace DalleVia.Presenter
                             View.changeStatusStripText("Zapisano wszystkie dane");
                         }
                     }
+                    else
+                        return false;
                 }
             }
             return true;
@@ -2836,8 +2866,8 @@ namespace DalleVia.Presenter
                 if (View.BW_monit.IsBusy == true)
                     {
                     StopBW_Monit();
+                    Thread.Sleep(500);
                     }
-                else
                     {
                     string error = null;
                     if (serialMgr.otworz_port(ref error, Properties.Settings.Default.Port_COM, Convert.ToInt32(Properties.Settings.Default.Port_BAUD)) == false)
@@ -2860,8 +2890,8 @@ namespace DalleVia.Presenter
                 }
             }
 
-        bool SaveCredentialsInBWFlag = false;
-        bool ReadCredentialsInBWFlag = false;
+        volatile bool SaveCredentialsInBWFlag = false;
+        volatile bool ReadCredentialsInBWFlag = false;
         public void BW_WIFI_doWork(object sender, DoWorkEventArgs e)
             {
             BackgroundWorker worker = sender as BackgroundWorker;
@@ -2883,7 +2913,11 @@ namespace DalleVia.Presenter
                         }
                     if (SaveCredentialsInBWFlag == true)
                         {
-                        SaveWiFiCredentials();
+                        View.Invoke(new Action(() =>
+                            {
+                            if (SaveWiFiCredentials() == false)
+                                MessageBox.Show("Brak odpowiedzi urządzenia", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }));
                         SaveCredentialsInBWFlag = false;
                         }
                     int addr = 1000; int length = 64;
