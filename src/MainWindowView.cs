@@ -24,7 +24,7 @@ namespace DalleVia
         {
             TabCzujnikiWPamieci.Rows.Clear();
             TabCzujWysz.Rows.Clear();
-            for (int i = 1; i <= Helpers.Constatns.SENSORS_AMOUNT; i++)
+            for (int i = 1; i <= Helpers.Constants.SENSORS_AMOUNT; i++)
             {
                 TabCzujnikiWPamieci.Rows.Add(i, "FF FF FF FF FF FF FF FF", "Opis dodany", "", "0,5°C", 0, false, "8000", "7500", "", 0, "", 0);
                 TabCzujWysz.Rows.Add(i, "", "", "", "", "");

@@ -1,6 +1,6 @@
 namespace DalleVia.Helpers
 {
-    public static class Constatns
+    public static class Constants
     {
         public const int SENSORS_AMOUNT = 40;
         //-------------------------------------------------------
