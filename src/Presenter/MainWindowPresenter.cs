@@ -149,15 +149,15 @@ namespace DalleVia.Presenter
             for (int i = 0; i < 40; i++)
                 {
                 if (ParameterModel.TempRozdzielczosc[i, 1] == 0)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[4].Value = "0,5°C";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value = "0,5°C";
                 else if (ParameterModel.TempRozdzielczosc[i, 1] == 1)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[4].Value = "0,25°C";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value = "0,25°C";
                 else if (ParameterModel.TempRozdzielczosc[i, 1] == 2)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[4].Value = "0,125°C";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value = "0,125°C";
                 else if (ParameterModel.TempRozdzielczosc[i, 1] == 3)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[4].Value = "0,0625°C";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value = "0,0625°C";
                 else
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[4].Value = "0,5°C";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value = "0,5°C";
                 }
             }
 
@@ -168,7 +168,7 @@ namespace DalleVia.Presenter
                 Int16 Korekta;
                 Korekta = (Int16)(ParameterModel.TempKorekta[i, 0] << 8);
                 Korekta |= ParameterModel.TempKorekta[i, 1];
-                View.TabCzujnikiWPamieci.Rows[i].Cells[5].Value = Convert.ToString(Korekta);
+                View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_CORE].Value = Convert.ToString(Korekta);
                 }
             }
 
@@ -200,7 +200,7 @@ namespace DalleVia.Presenter
                 {
                 Int16 rel = (Int16)(ParameterModel.TempOnRelay[i, 0] << 8);
                 rel |= ParameterModel.TempOnRelay[i, 1];
-                View.TabCzujnikiWPamieci.Rows[i].Cells[7].Value = Convert.ToString(rel);
+                View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_ON_TEMP].Value = Convert.ToString(rel);
                 }
             }
 
@@ -210,7 +210,7 @@ namespace DalleVia.Presenter
                 {
                 Int16 Temp1 = (Int16)(ParameterModel.TempOffRelay[i, 0] << 8);
                 Temp1 |= ParameterModel.TempOffRelay[i, 1];
-                View.TabCzujnikiWPamieci.Rows[i].Cells[8].Value = Convert.ToString(Temp1);
+                View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_OFF_TEMP].Value = Convert.ToString(Temp1);
                 }
             }
 
@@ -251,11 +251,11 @@ namespace DalleVia.Presenter
                 {
                 if (listOfRelays[i])
                     {
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[6].Value = true;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value = true;
                     }
                 else
                     {
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[6].Value = false;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value = false;
                     }
 
                 }
@@ -273,23 +273,23 @@ namespace DalleVia.Presenter
                  && ParameterModel.ROMkodyZapisane[i, 0] != 0x28
                  && ParameterModel.ROMkodyZapisane[i, 0] != 0x30
                  && ParameterModel.ROMkodyZapisane[i, 0] != 0x31)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value = " ";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = " ";
                 else if (Temp == ParameterModel.ERROR_DEVICE_UNRECOGNISED)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value = "";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = "";
                 else if (Temp == ParameterModel.ERROR_CRC_ERROR_VALUE)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value = "Błąd CRC";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = "Błąd CRC";
                 else if (Temp == ParameterModel.ERROR_READ_DATA_ERROR)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value = "Błąd odczytu danych";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = "Błąd odczytu danych";
                 else if (Temp == ParameterModel.ERROR_ADC_TIMEOUT_VALUE)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value = "Bląd przetwornika ADC";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = "Bląd przetwornika ADC";
                 else if (Temp == ParameterModel.ERROR_OW_GND_ERROR)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value = "Linia danych zwarta do GND";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = "Linia danych zwarta do GND";
                 else if (Temp == ParameterModel.ERROR_OW_DEVICE_PRESENT_ERROR)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value = "Brak czujników na linii danych";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = "Brak czujników na linii danych";
                 else
                     {
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value = Convert.ToString((Temp / 100f));
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[3].Value += " °C";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = Convert.ToString((Temp / 100f));
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value += " °C";
                     }
                 }
             }
@@ -303,23 +303,23 @@ namespace DalleVia.Presenter
                 Temp |= ParameterModel.SavedSensors_HumiValue[i, 1];
 
                 if (ParameterModel.ROMkodyZapisane[i, 0] != 0x30)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value = " ";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = " ";
                 else if (Temp == ParameterModel.ERROR_DEVICE_UNRECOGNISED)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value = "";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = "";
                 else if (Temp == ParameterModel.ERROR_CRC_ERROR_VALUE)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value = "Błąd CRC";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = "Błąd CRC";
                 else if (Temp == ParameterModel.ERROR_READ_DATA_ERROR)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value = "Błąd odczytu danych";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = "Błąd odczytu danych";
                 else if (Temp == ParameterModel.ERROR_ADC_TIMEOUT_VALUE)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value = "Bląd przetwornika ADC";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = "Bląd przetwornika ADC";
                 else if (Temp == ParameterModel.ERROR_OW_GND_ERROR)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value = "Linia danych zwarta do GND";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = "Linia danych zwarta do GND";
                 else if (Temp == ParameterModel.ERROR_OW_DEVICE_PRESENT_ERROR)
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value = "Brak czujników na linii danych";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = "Brak czujników na linii danych";
                 else
                     {
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value = Convert.ToString((Temp / 100f));
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[9].Value += " %";
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = Convert.ToString((Temp / 100f));
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value += " %";
                     }
                 }
             }
@@ -501,11 +501,11 @@ namespace DalleVia.Presenter
 
             for (int i = 0; i < 40; i++)
                 {
-                if (View.TabCzujnikiWPamieci.Rows[i].Cells[5].Value != null)
+                if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_CORE].Value != null)
                     {
                     try
                         {
-                        Int16 Korekta = Convert.ToInt16(View.TabCzujnikiWPamieci.Rows[i].Cells[5].Value);
+                        Int16 Korekta = Convert.ToInt16(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_CORE].Value);
                         Kody[i, 1] = (byte)(Korekta);
                         Kody[i, 0] = (byte)(Korekta >> 8);
                         }
@@ -612,11 +612,11 @@ namespace DalleVia.Presenter
 
             for (int i = 0; i < 40; i++)
                 {
-                if (View.TabCzujnikiWPamieci.Rows[i].Cells[7].Value != null)
+                if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_ON_TEMP].Value != null)
                     {
                     try
                         {
-                        Int16 Korekta = Convert.ToInt16(View.TabCzujnikiWPamieci.Rows[i].Cells[7].Value);
+                        Int16 Korekta = Convert.ToInt16(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_ON_TEMP].Value);
                         Kody[i, 1] = (byte)(Korekta);
                         Kody[i, 0] = (byte)(Korekta >> 8);
                         }
@@ -649,11 +649,11 @@ namespace DalleVia.Presenter
 
             for (int i = 0; i < 40; i++)
                 {
-                if (View.TabCzujnikiWPamieci.Rows[i].Cells[8].Value != null)
+                if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_OFF_TEMP].Value != null)
                     {
                     try
                         {
-                        Int16 Korekta = Convert.ToInt16(View.TabCzujnikiWPamieci.Rows[i].Cells[8].Value);
+                        Int16 Korekta = Convert.ToInt16(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_OFF_TEMP].Value);
                         Kody[i, 1] = (byte)(Korekta);
                         Kody[i, 0] = (byte)(Korekta >> 8);
                         }
@@ -690,7 +690,7 @@ namespace DalleVia.Presenter
             for (int i = 0; i < 32; i++)
             {
                 temprel = 0;
-                if (Convert.ToBoolean(View.TabCzujnikiWPamieci.Rows[i].Cells[6].Value))
+                if (Convert.ToBoolean(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value))
                     temprel = Convert.ToInt32(1 << i);
 
                 relcz = relcz | temprel;
@@ -706,7 +706,7 @@ namespace DalleVia.Presenter
             for (int i = 0; i < 8; i++)
             {
                 temprel = 0;
-                if (Convert.ToBoolean(View.TabCzujnikiWPamieci.Rows[i + 32].Cells[6].Value))
+                if (Convert.ToBoolean(View.TabCzujnikiWPamieci.Rows[i + 32].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value))
                     temprel = Convert.ToInt32(1 << i);
 
                 relcz = relcz | temprel;
@@ -775,12 +775,12 @@ namespace DalleVia.Presenter
             byte[] Temp = new byte[1024];
 
             for (int i = 0; i < 40; i++) {
-                if (View.TabCzujnikiWPamieci.Rows[i].Cells[2].Value != null)
+                if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value != null)
                     {
 
                     try
                         {
-                        string tmp = View.TabCzujnikiWPamieci.Rows[i].Cells[2].Value.ToString();
+                        string tmp = View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value.ToString();
                         byte[] b = new byte[16];
                         b = Encoding.GetEncoding("Windows-1250").GetBytes(tmp);
                         if (b.Length <= 16)
@@ -1820,8 +1820,8 @@ namespace DalleVia.Presenter
                         View.butOnline.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
                         for (int i = 0; i < 40; i++)
                             {
-                            View.TabCzujnikiWPamieci.Rows[i].Cells[3].Style.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
-                            View.TabCzujnikiWPamieci.Rows[i].Cells[9].Style.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
+                            View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Style.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
+                            View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Style.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
                             }
                         View.changeStatusStripText("Trwa odczyt z czujników...");
                     }
@@ -2046,8 +2046,8 @@ namespace DalleVia.Presenter
 
             for (int i = 0; i < 40; i++)
             {
-                SetFontSave(View.TabCzujnikiWPamieci.Rows[i].Cells[3], _fontRepository.GetCellFont());
-                SetFontSave(View.TabCzujnikiWPamieci.Rows[i].Cells[9], _fontRepository.GetCellFont());
+                SetFontSave(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE], _fontRepository.GetCellFont());
+                SetFontSave(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY], _fontRepository.GetCellFont());
             }
             View.changeStatusStripText("Monitoring temperatury wyłączony");
         }
@@ -2381,15 +2381,15 @@ namespace DalleVia.Presenter
                 {
                 for (int i = SensorNb; i < 39; i++)
                     {
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_CODES].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[1].Value;
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[2].Value;
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[3].Value;
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[4].Value;
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_CORE].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[5].Value;
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[6].Value;
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_ON_TEMP].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[7].Value;
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_OFF_TEMP].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[8].Value;
-                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[9].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_CODES].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_CODES].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_CORE].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_CORE].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_ON_TEMP].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_ON_TEMP].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_OFF_TEMP].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_OFF_TEMP].Value;
+                    View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value;
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDI_CORE].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDI_CORE].Value;
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_PRESSURE].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_PRESSURE].Value;
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_PRESS_CORE].Value = View.TabCzujnikiWPamieci.Rows[i + 1].Cells[COLUMN_NB_SAVED_SENSORS_PRESS_CORE].Value;
@@ -2605,17 +2605,17 @@ namespace DalleVia.Presenter
                 {
                 Sensor sensor = new Sensor();
                 DataGridViewRow rows = tabSens as DataGridViewRow;
-                sensor.Id = Convert.ToInt32(rows.Cells[0].Value);
-                sensor.SerialNumber = rows.Cells[1].Value.ToString();
-                sensor.Name = rows.Cells[2].Value.ToString();
-                sensor.Temperature = rows.Cells[3].Value.ToString();
-                sensor.TemperatureResolution = rows.Cells[4].Value.ToString();
-                sensor.TemperatureCorrection = rows.Cells[5].Value.ToString();
-                sensor.Relay = Convert.ToBoolean(rows.Cells[6].Value);
-                sensor.RelaySetOn = rows.Cells[7].Value.ToString();
-                sensor.RelaySetOff = rows.Cells[8].Value.ToString();
-                sensor.Humidity = rows.Cells[9].Value.ToString();
-                sensor.HumidityCorrection = rows.Cells[10].Value.ToString();
+                sensor.Id = Convert.ToInt32(rows.Cells[COLUMN_NB_SAVED_SENSORS_ID].Value);
+                sensor.SerialNumber = rows.Cells[COLUMN_NB_SAVED_SENSORS_CODES].Value.ToString();
+                sensor.Name = rows.Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value.ToString();
+                sensor.Temperature = rows.Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value.ToString();
+                sensor.TemperatureResolution = rows.Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value.ToString();
+                sensor.TemperatureCorrection = rows.Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_CORE].Value.ToString();
+                sensor.Relay = Convert.ToBoolean(rows.Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value);
+                sensor.RelaySetOn = rows.Cells[COLUMN_NB_SAVED_SENSORS_RELAY_ON_TEMP].Value.ToString();
+                sensor.RelaySetOff = rows.Cells[COLUMN_NB_SAVED_SENSORS_RELAY_OFF_TEMP].Value.ToString();
+                sensor.Humidity = rows.Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value.ToString();
+                sensor.HumidityCorrection = rows.Cells[COLUMN_NB_SAVED_SENSORS_HUMIDI_CORE].Value.ToString();
                 temp.Add(sensor);
                 }
             _sensorRepository.Update(temp);
