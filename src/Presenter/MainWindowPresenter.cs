@@ -112,19 +112,19 @@ namespace DalleVia.Presenter
             for (int i = 0; i < 40; i++)
                 {
                 View.TabCzujWysz.Rows[i].Cells[2].Value = string.Empty;
-                if (ParameterModel.ROMkodyWyszukane[i, 0] == 0x10)
+                if (ParameterModel.ROMkodyWyszukane[i, 0] == Constants.ROM_CODE_DS18S20)
                     {
                     View.TabCzujWysz.Rows[i].Cells[2].Value = "Temp Sensor " + Convert.ToString(i + 1);
                     }
-                else if (ParameterModel.ROMkodyWyszukane[i, 0] == 0x28)
+                else if (ParameterModel.ROMkodyWyszukane[i, 0] == Constants.ROM_CODE_DS18B20)
                     {
                     View.TabCzujWysz.Rows[i].Cells[2].Value = "Temp Sensor " + Convert.ToString(i + 1);
                     }
-                else if (ParameterModel.ROMkodyWyszukane[i, 0] == 0x30)
+                else if (ParameterModel.ROMkodyWyszukane[i, 0] == Constants.ROM_CODE_HUMI1N)
                     {
                     View.TabCzujWysz.Rows[i].Cells[2].Value = "Humi1N Sensor " + Convert.ToString(i + 1);
                     }
-                else if (ParameterModel.ROMkodyWyszukane[i, 0] == 0x31)
+                else if (ParameterModel.ROMkodyWyszukane[i, 0] == Constants.ROM_CODE_PRES1N)
                     {
                     View.TabCzujWysz.Rows[i].Cells[2].Value = "Pres1N Sensor " + Convert.ToString(i + 1);
                     }
@@ -269,10 +269,10 @@ namespace DalleVia.Presenter
                 Temp = (Int16)(ParameterModel.SavedSensors_TempValue[i, 0] << 8);
                 Temp |= ParameterModel.SavedSensors_TempValue[i, 1];
 
-                if (ParameterModel.ROMkodyZapisane[i, 0] != 0x10
-                 && ParameterModel.ROMkodyZapisane[i, 0] != 0x28
-                 && ParameterModel.ROMkodyZapisane[i, 0] != 0x30
-                 && ParameterModel.ROMkodyZapisane[i, 0] != 0x31)
+                if (ParameterModel.ROMkodyZapisane[i, 0] != Constants.ROM_CODE_DS18S20
+                 && ParameterModel.ROMkodyZapisane[i, 0] != Constants.ROM_CODE_DS18B20
+                 && ParameterModel.ROMkodyZapisane[i, 0] != Constants.ROM_CODE_HUMI1N
+                 && ParameterModel.ROMkodyZapisane[i, 0] != Constants.ROM_CODE_PRES1N)
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = " ";
                 else if (Temp == ParameterModel.ERROR_DEVICE_UNRECOGNISED)
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = "";
@@ -302,7 +302,7 @@ namespace DalleVia.Presenter
                 Temp = (Int16)(ParameterModel.SavedSensors_HumiValue[i, 0] << 8);
                 Temp |= ParameterModel.SavedSensors_HumiValue[i, 1];
 
-                if (ParameterModel.ROMkodyZapisane[i, 0] != 0x30)
+                if (ParameterModel.ROMkodyZapisane[i, 0] != Constants.ROM_CODE_HUMI1N)
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = " ";
                 else if (Temp == ParameterModel.ERROR_DEVICE_UNRECOGNISED)
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Value = "";
@@ -332,7 +332,7 @@ namespace DalleVia.Presenter
                 Temp = (Int16)(ParameterModel.SavedSensors_PresValue[i, 0] << 8);
                 Temp |= ParameterModel.SavedSensors_PresValue[i, 1];
 
-                if (ParameterModel.ROMkodyZapisane[i, 0] != 0x31)
+                if (ParameterModel.ROMkodyZapisane[i, 0] != Constants.ROM_CODE_PRES1N)
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_PRESSURE].Value = " ";
                 else if (Temp == ParameterModel.ERROR_DEVICE_UNRECOGNISED)
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_PRESSURE].Value = "";
@@ -362,10 +362,10 @@ namespace DalleVia.Presenter
                 Temp = (Int16)(ParameterModel.SearchedSensors_TempValue[i, 0] << 8);
                 Temp |= ParameterModel.SearchedSensors_TempValue[i, 1];
 
-                if (ParameterModel.ROMkodyWyszukane[i, 0] != 0x10
-                 && ParameterModel.ROMkodyWyszukane[i, 0] != 0x28
-                 && ParameterModel.ROMkodyWyszukane[i, 0] != 0x30
-                 && ParameterModel.ROMkodyWyszukane[i, 0] != 0x31)
+                if (ParameterModel.ROMkodyWyszukane[i, 0] != Constants.ROM_CODE_DS18S20
+                 && ParameterModel.ROMkodyWyszukane[i, 0] != Constants.ROM_CODE_DS18B20
+                 && ParameterModel.ROMkodyWyszukane[i, 0] != Constants.ROM_CODE_HUMI1N
+                 && ParameterModel.ROMkodyWyszukane[i, 0] != Constants.ROM_CODE_PRES1N)
                     View.TabCzujWysz.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Value = " ";
                 else if (Temp == ParameterModel.ERROR_DEVICE_UNRECOGNISED)
                     View.TabCzujWysz.Rows[i].Cells[3].Value = "";
@@ -395,7 +395,7 @@ namespace DalleVia.Presenter
                 Temp = (Int16)(ParameterModel.SearchedSensors_HumiValue[i, 0] << 8);
                 Temp |= ParameterModel.SearchedSensors_HumiValue[i, 1];
 
-                if (ParameterModel.ROMkodyWyszukane[i, 0] != 0x30)
+                if (ParameterModel.ROMkodyWyszukane[i, 0] != Constants.ROM_CODE_HUMI1N)
                     View.TabCzujWysz.Rows[i].Cells[4].Value = " ";
                 else if (Temp == ParameterModel.ERROR_DEVICE_UNRECOGNISED)
                     View.TabCzujWysz.Rows[i].Cells[4].Value = "";
@@ -425,7 +425,7 @@ namespace DalleVia.Presenter
                 Temp = (Int16)(ParameterModel.SearchedSensors_PresValue[i, 0] << 8);
                 Temp |= ParameterModel.SearchedSensors_PresValue[i, 1];
 
-                if (ParameterModel.ROMkodyWyszukane[i, 0] != 0x31)
+                if (ParameterModel.ROMkodyWyszukane[i, 0] != Constants.ROM_CODE_PRES1N)
                     View.TabCzujWysz.Rows[i].Cells[5].Value = " ";
                 else if (Temp == ParameterModel.ERROR_DEVICE_UNRECOGNISED)
                     View.TabCzujWysz.Rows[i].Cells[5].Value = "";
@@ -1740,22 +1740,22 @@ namespace DalleVia.Presenter
                                 {
                                 switch (ParameterModel.ROMkodyWyszukane[d, 0])
                                     {
-                                    case 0x10:// DS18B20N
+                                    case Constants.ROM_CODE_DS18S20:
                                         View.TabCzujWysz.Rows[d].Cells[3].Style.BackColor = Color.White;
                                         View.TabCzujWysz.Rows[d].Cells[4].Style.BackColor = Color.LightGray;
                                         View.TabCzujWysz.Rows[d].Cells[5].Style.BackColor = Color.LightGray;
                                         break;
-                                    case 0x28:// DS18B20P
+                                    case Constants.ROM_CODE_DS18B20:
                                         View.TabCzujWysz.Rows[d].Cells[3].Style.BackColor = Color.White;
                                         View.TabCzujWysz.Rows[d].Cells[4].Style.BackColor = Color.LightGray;
                                         View.TabCzujWysz.Rows[d].Cells[5].Style.BackColor = Color.LightGray;
                                         break;
-                                    case 0x30://Humi1N
+                                    case Constants.ROM_CODE_HUMI1N:
                                         View.TabCzujWysz.Rows[d].Cells[3].Style.BackColor = Color.White;
                                         View.TabCzujWysz.Rows[d].Cells[4].Style.BackColor = Color.White;
                                         View.TabCzujWysz.Rows[d].Cells[5].Style.BackColor = Color.LightGray;
                                         break;
-                                    case 0x31://Pres1N
+                                    case Constants.ROM_CODE_PRES1N:
                                         View.TabCzujWysz.Rows[d].Cells[3].Style.BackColor = Color.White;
                                         View.TabCzujWysz.Rows[d].Cells[4].Style.BackColor = Color.LightGray;
                                         View.TabCzujWysz.Rows[d].Cells[5].Style.BackColor = Color.White;
@@ -2176,25 +2176,25 @@ namespace DalleVia.Presenter
 
                     switch (ParameterModel.ROMkodyZapisane[j, 0])
                     {
-                        case 0x10://DS18B20
+                        case Constants.ROM_CODE_DS18S20:
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Style.BackColor = Color.White;
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Style.BackColor = Color.LightGray;
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDI_CORE].Style.BackColor = Color.LightGray;
                             break;
 
-                        case 0x28://DS18B20
+                        case Constants.ROM_CODE_DS18B20:
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Style.BackColor = Color.White;
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Style.BackColor = Color.LightGray;
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDI_CORE].Style.BackColor = Color.LightGray;
                             break;
 
-                        case 0x30://Humi1N
+                        case Constants.ROM_CODE_HUMI1N:
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Style.BackColor = Color.White;
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Style.BackColor = Color.White;
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDI_CORE].Style.BackColor = Color.White;
                             break;
 
-                        case 0x31://Pres1N
+                        case Constants.ROM_CODE_PRES1N:
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Style.BackColor = Color.White;
                             View.TabCzujnikiWPamieci.Rows[j].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Style.BackColor = Color.LightGray;
                             break;
