@@ -1129,10 +1129,8 @@ namespace DalleVia.Presenter
 
             byte[] Answer = new byte[8];
             byte[] Buffer = new byte[255];
-            int addr = 0;
-            int length = 0;
-            addr = 5;
-            length = 1;
+            int addr = Constants.INPUT_ADR_FIRMWERE_VER;
+            int length = 1;
 
             Frame.FrameInputRead(ref Answer, addr, length);
 
@@ -1184,7 +1182,7 @@ namespace DalleVia.Presenter
 
                 if (i == 0)
                     {
-                    addr = 100;
+                    addr = Constants.HOLDING_ADR_ROM_CODE;
                     length = 64;
                     }
                 else if (i == 1)
@@ -1199,17 +1197,17 @@ namespace DalleVia.Presenter
                     }
                 else if (i == 3)
                     {
-                    addr = 500;
+                    addr = Constants.HOLDING_ADR_TEMP_RESOLUTION;
                     length = 40;
                     }
                 else if (i == 4)
                     {
-                    addr = 400;
+                    addr = Constants.HOLDING_ADR_TEMP_CORRECTION;
                     length = 40;
                     }
                 else if (i == 5)
                     {
-                    addr = 600;
+                    addr = Constants.HOLDING_ADR_TEMP_DESCRIPTION;
                     length = 64;
                     }
                 else if (i == 6)
@@ -1234,22 +1232,22 @@ namespace DalleVia.Presenter
                     }
                 else if (i == 10)
                     {
-                    addr = 1300;
+                    addr = Constants.HOLDING_ADR_HUMI_CORRECTION;
                     length = 40;
                     }
                 else if (i == 11)
                     {
-                    addr = 1100;
+                    addr = Constants.HOLDING_ADR_TEMP_ON_RELAY;
                     length = 40;
                     }
                 else if (i == 12)
                     {
-                    addr = 1200;
+                    addr = Constants.HOLDING_ADR_TEMP_OFF_RELAY;
                     length = 40;
                     }
                 else if(i == 13)
                     {
-                    addr = 15;
+                    addr = Constants.HOLDING_ADR_SENSORS_RELAY_1_16;
                     length = 3;
                     }
 
@@ -1469,7 +1467,7 @@ namespace DalleVia.Presenter
 
                     if (i == 0)
                         {
-                        addr = 100;
+                        addr = Constants.HOLDING_ADR_ROM_CODE;
                         length = 64;
                         System.Buffer.BlockCopy(ParameterModel.ROMkodyZapisane, 0, Data, 0, 128);
                         }
@@ -1487,19 +1485,19 @@ namespace DalleVia.Presenter
                         }
                     else if (i == 3)
                         {
-                        addr = 500;
+                        addr = Constants.HOLDING_ADR_TEMP_RESOLUTION;
                         length = 40;
                         System.Buffer.BlockCopy(ParameterModel.TempRozdzielczosc, 0, Data, 0, 80);
                         }
                     else if (i == 4)
                         {
-                        addr = 400;
+                        addr = Constants.HOLDING_ADR_TEMP_CORRECTION;
                         length = 40;
                         System.Buffer.BlockCopy(ParameterModel.TempKorekta, 0, Data, 0, 80);
                         }
                     else if (i == 5)
                         {
-                        addr = 600;
+                        addr = Constants.HOLDING_ADR_TEMP_DESCRIPTION;
                         length = 64;
                         System.Buffer.BlockCopy(ParameterModel.Descriptions, 0, Data, 0, 128);
                         }
@@ -1529,25 +1527,25 @@ namespace DalleVia.Presenter
                         }
                     else if (i == 10)
                         {
-                        addr = 1300;
+                        addr = Constants.HOLDING_ADR_HUMI_CORRECTION;
                         length = 40;
                         System.Buffer.BlockCopy(ParameterModel.WilgocKorekta, 0, Data, 0, 80);
                         }
                     else if (i == 11)
                         {
-                        addr = 1100;
+                        addr = Constants.HOLDING_ADR_TEMP_ON_RELAY;
                         length = 40;
                         System.Buffer.BlockCopy(ParameterModel.TempOnRelay, 0, Data, 0, 80);
                         }
                     else if (i == 12)
                         {
-                        addr = 1200;
+                        addr = Constants.HOLDING_ADR_TEMP_OFF_RELAY;
                         length = 40;
                         System.Buffer.BlockCopy(ParameterModel.TempOffRelay, 0, Data, 0, 80);
                         }
                     else if (i == 13)
                         {
-                        addr = 15;
+                        addr = Constants.HOLDING_ADR_SENSORS_RELAY_1_16;
                         length = 3;
                         System.Buffer.BlockCopy(ParameterModel.Sensors_with_relay, 0, Data, 0, 6);
                         }
@@ -1622,7 +1620,7 @@ namespace DalleVia.Presenter
 
             byte[] Answer = new byte[11];
             byte[] Buffer = new byte[255];
-            int addr = 9;
+            int addr = Constants.SEARCH_SENSORS_REGISTER;
             int length = 1;
             byte[] dataa = new byte[10];
             dataa[0] = 0;
@@ -1860,21 +1858,21 @@ namespace DalleVia.Presenter
                     {
                     for (int i = 0; i < 3; i++)
                         {
-                        int addr = 10; int length = 40;
+                        int addr = Constants.INPUT_ADR_TEMPERATURE; int length = 40;
                         switch (i)
                             {
                             case 0:
-                                addr = 10;
+                                addr = Constants.INPUT_ADR_TEMPERATURE;
                                 length = 40;
                                 break;
 
                             case 1:
-                                addr = 2;
+                                addr = Constants.INPUT_ADR_REL_EXCEEDING_TEMP_1_16;
                                 length = 3;
                                 break;
 
                             case 2:
-                                addr = 500;
+                                addr = Constants.INPUT_ADR_HUMIDITY;
                                 length = 40;
                                 break;
                             }
@@ -1947,20 +1945,20 @@ namespace DalleVia.Presenter
                     {
                     for (int i = 0; i < 3; i++)
                         {
-                        int addr = 400;
+                        int addr = Constants.INPUT_ADR_TEMPERATURE_SEARCHED;
                         int length = 40;
                         switch (i)
                             {
                             case 0:
-                                addr = 400;
+                                addr = Constants.INPUT_ADR_TEMPERATURE_SEARCHED;
                                 break;
 
                             case 1:
-                                addr = 600;
+                                addr = Constants.INPUT_ADR_HUMIDITY_SEARCHED;
                                 break;
 
                             case 2:
-                                addr = 800;
+                                addr = Constants.INPUT_ADR_PRESSURE_SEARCHED;
                                 break;
                             }
 
@@ -2729,7 +2727,7 @@ namespace DalleVia.Presenter
                     byte[] Buffer = new byte[8];
                     byte[] Data = new byte[255];
 
-                    const int addr = 1000;
+                    const int addr = Constants.HOLDING_ADR_WI_FI_PARAMS;
                     const int length = 58;
 
                     if (View.checkBoxWiFiActive.Checked == true)
@@ -2813,7 +2811,7 @@ namespace DalleVia.Presenter
 
                 if (i == 0)
                     {
-                    addr = 1000;
+                    addr = Constants.HOLDING_ADR_WI_FI_PARAMS;
                     length = 58;
                     }
                 Frame.FrameHoldingRead(ref Answer, addr, length);
@@ -2920,7 +2918,7 @@ namespace DalleVia.Presenter
                             }));
                         SaveCredentialsInBWFlag = false;
                         }
-                    int addr = 1000; int length = 64;
+                    int addr = Constants.INPUT_ADR_WIFI_STATUS; int length = 64;
 
                     Frame.FrameInputRead(ref Answer, addr, length);
 
