@@ -96,7 +96,7 @@ namespace DalleVia.Presenter
 
         public void FillSearchedSensorsCodes()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 View.TabCzujWysz.Rows[i].Cells[1].Value = string.Empty;
                 for (int j = 0; j < 8; j++)
@@ -109,7 +109,7 @@ namespace DalleVia.Presenter
 
         public void FillSearchedSensorsNames()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 View.TabCzujWysz.Rows[i].Cells[2].Value = string.Empty;
                 if (ParameterModel.ROMkodyWyszukane[i, 0] == Constants.ROM_CODE_DS18S20)
@@ -133,7 +133,7 @@ namespace DalleVia.Presenter
 
         public void FillSavedSensorsCodes()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_CODES].Value = string.Empty;
                 for (int j = 0; j < 8; j++)
@@ -146,7 +146,7 @@ namespace DalleVia.Presenter
 
         public void FillTempResolution()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (ParameterModel.TempRozdzielczosc[i, 1] == 0)
                     View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value = "0,5°C";
@@ -163,7 +163,7 @@ namespace DalleVia.Presenter
 
         public void FillTempCorrection()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Korekta;
                 Korekta = (Int16)(ParameterModel.TempKorekta[i, 0] << 8);
@@ -174,7 +174,7 @@ namespace DalleVia.Presenter
 
         public void FillHumiCorrection()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Korekta;
                 Korekta = (Int16)(ParameterModel.WilgocKorekta[i, 0] << 8);
@@ -185,7 +185,7 @@ namespace DalleVia.Presenter
 
         public void FillPresCorrection()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Korekta;
                 Korekta = (Int16)(ParameterModel.CisnienieKorekta[i, 0] << 8);
@@ -196,7 +196,7 @@ namespace DalleVia.Presenter
 
         public void FillTempRelayOn()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 rel = (Int16)(ParameterModel.TempOnRelay[i, 0] << 8);
                 rel |= ParameterModel.TempOnRelay[i, 1];
@@ -206,7 +206,7 @@ namespace DalleVia.Presenter
 
         public void FillTempRelayOff()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Temp1 = (Int16)(ParameterModel.TempOffRelay[i, 0] << 8);
                 Temp1 |= ParameterModel.TempOffRelay[i, 1];
@@ -217,7 +217,7 @@ namespace DalleVia.Presenter
         public void FillDescriptions()
         {
             string Description = null;
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Description = Encoding.GetEncoding("windows-1250").GetString(ParameterModel.Descriptions, i * 16, 16);
                 View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value = Description;
@@ -247,7 +247,7 @@ namespace DalleVia.Presenter
                     nb++;
                     }
                 }
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (listOfRelays[i])
                     {
@@ -263,7 +263,7 @@ namespace DalleVia.Presenter
 
         public void FillTemperatureSavedSensors()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Temp;
                 Temp = (Int16)(ParameterModel.SavedSensors_TempValue[i, 0] << 8);
@@ -296,7 +296,7 @@ namespace DalleVia.Presenter
 
         public void FillHumiditySavedSensors()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Temp;
                 Temp = (Int16)(ParameterModel.SavedSensors_HumiValue[i, 0] << 8);
@@ -326,7 +326,7 @@ namespace DalleVia.Presenter
 
         public void FillPressureSavedSensors()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Temp;
                 Temp = (Int16)(ParameterModel.SavedSensors_PresValue[i, 0] << 8);
@@ -356,7 +356,7 @@ namespace DalleVia.Presenter
 
         public void FillTemperatureSearchedSensors()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Temp;
                 Temp = (Int16)(ParameterModel.SearchedSensors_TempValue[i, 0] << 8);
@@ -389,7 +389,7 @@ namespace DalleVia.Presenter
 
         public void FillHumiditySearchedSensors()
             {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Temp;
                 Temp = (Int16)(ParameterModel.SearchedSensors_HumiValue[i, 0] << 8);
@@ -419,7 +419,7 @@ namespace DalleVia.Presenter
 
         public void FillPressureSearchedSensors()
         {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Int16 Temp;
                 Temp = (Int16)(ParameterModel.SearchedSensors_PresValue[i, 0] << 8);
@@ -449,9 +449,9 @@ namespace DalleVia.Presenter
 
         public bool GetROMCodesFromTable(ref int IncorrectSensorNb)
         {
-            byte[,] ROMKody = new byte[40, 8];
+            byte[,] ROMKody = new byte[Constants.SENSORS_AMOUNT, 8];
             
-            for (int i = 0; i < 40; i++) {
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++) {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_CODES].Value != null)
                     {
 
@@ -486,7 +486,7 @@ namespace DalleVia.Presenter
                 }
 
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 for (int j = 0; j < 8; j++)
                     ParameterModel.ROMkodyZapisane[i, j] = ROMKody[i, j]; 
@@ -497,9 +497,9 @@ namespace DalleVia.Presenter
 
         public bool GetTempCorrectionFromTable(ref int IncorrectSensorNb)
         {
-            byte[,] Kody = new byte[40, 2];
+            byte[,] Kody = new byte[Constants.SENSORS_AMOUNT, 2];
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_CORE].Value != null)
                     {
@@ -523,7 +523,7 @@ namespace DalleVia.Presenter
                 }
 
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 for (int j = 0; j < 2; j++)
                     ParameterModel.TempKorekta[i, j] = Kody[i, j];
@@ -534,9 +534,9 @@ namespace DalleVia.Presenter
 
         public bool GetHumiCorrectionFromTable(ref int IncorrectSensorNb)
         {
-            byte[,] Kody = new byte[40, 2];
+            byte[,] Kody = new byte[Constants.SENSORS_AMOUNT, 2];
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDI_CORE].Value != null)
                     {
@@ -560,7 +560,7 @@ namespace DalleVia.Presenter
                 }
 
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 for (int j = 0; j < 2; j++)
                     ParameterModel.WilgocKorekta[i, j] = Kody[i, j];
@@ -571,9 +571,9 @@ namespace DalleVia.Presenter
 
         public bool GetPressCorrectionFromTable(ref int IncorrectSensorNb)
         {
-            byte[,] Kody = new byte[40, 2];
+            byte[,] Kody = new byte[Constants.SENSORS_AMOUNT, 2];
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_PRESS_CORE].Value != null)
                     {
@@ -597,7 +597,7 @@ namespace DalleVia.Presenter
                 }
 
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 for (int j = 0; j < 2; j++)
                     ParameterModel.CisnienieKorekta[i, j] = Kody[i, j];
@@ -608,9 +608,9 @@ namespace DalleVia.Presenter
 
         public bool GetTempOnRelayFromTable(ref int IncorrectSensorNb)
         {
-            byte[,] Kody = new byte[40, 2];
+            byte[,] Kody = new byte[Constants.SENSORS_AMOUNT, 2];
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_ON_TEMP].Value != null)
                     {
@@ -634,7 +634,7 @@ namespace DalleVia.Presenter
                 }
 
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 for (int j = 0; j < 2; j++)
                     ParameterModel.TempOnRelay[i, j] = Kody[i, j];
@@ -645,9 +645,9 @@ namespace DalleVia.Presenter
 
         public bool GetTempOffRelayFromTable(ref int IncorrectSensorNb)
         {
-            byte[,] Kody = new byte[40, 2];
+            byte[,] Kody = new byte[Constants.SENSORS_AMOUNT, 2];
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY_OFF_TEMP].Value != null)
                     {
@@ -671,7 +671,7 @@ namespace DalleVia.Presenter
                 }
 
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 for (int j = 0; j < 2; j++)
                     ParameterModel.TempOffRelay[i, j] = Kody[i, j];
@@ -719,9 +719,9 @@ namespace DalleVia.Presenter
 
         public bool GetResolutionFromTable(ref int IncorrectSensorNb)
             {
-            byte[,] Kody = new byte[40, 2];
+            byte[,] Kody = new byte[Constants.SENSORS_AMOUNT, 2];
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPER_RESOLU].Value != null)
                     {
@@ -761,7 +761,7 @@ namespace DalleVia.Presenter
                 }
 
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 for (int j = 0; j < 2; j++)
                     ParameterModel.TempRozdzielczosc[i, j] = Kody[i, j];    
@@ -774,7 +774,7 @@ namespace DalleVia.Presenter
         {
             byte[] Temp = new byte[1024];
 
-            for (int i = 0; i < 40; i++) {
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++) {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value != null)
                     {
 
@@ -802,9 +802,9 @@ namespace DalleVia.Presenter
                 }
 
 
-            for (int i = 0; i < 40; i++) 
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++) 
                 {
-                Buffer.BlockCopy(Temp, 0, ParameterModel.Descriptions, 0, 40*16);
+                Buffer.BlockCopy(Temp, 0, ParameterModel.Descriptions, 0, Constants.SENSORS_AMOUNT*16);
                 }
 
             return true;
@@ -1198,12 +1198,12 @@ namespace DalleVia.Presenter
                 else if (i == 3)
                     {
                     addr = Constants.HOLDING_ADR_TEMP_RESOLUTION;
-                    length = 40;
+                    length = Constants.SENSORS_AMOUNT;
                     }
                 else if (i == 4)
                     {
                     addr = Constants.HOLDING_ADR_TEMP_CORRECTION;
-                    length = 40;
+                    length = Constants.SENSORS_AMOUNT;
                     }
                 else if (i == 5)
                     {
@@ -1233,17 +1233,17 @@ namespace DalleVia.Presenter
                 else if (i == 10)
                     {
                     addr = Constants.HOLDING_ADR_HUMI_CORRECTION;
-                    length = 40;
+                    length = Constants.SENSORS_AMOUNT;
                     }
                 else if (i == 11)
                     {
                     addr = Constants.HOLDING_ADR_TEMP_ON_RELAY;
-                    length = 40;
+                    length = Constants.SENSORS_AMOUNT;
                     }
                 else if (i == 12)
                     {
                     addr = Constants.HOLDING_ADR_TEMP_OFF_RELAY;
-                    length = 40;
+                    length = Constants.SENSORS_AMOUNT;
                     }
                 else if(i == 13)
                     {
@@ -1486,13 +1486,13 @@ namespace DalleVia.Presenter
                     else if (i == 3)
                         {
                         addr = Constants.HOLDING_ADR_TEMP_RESOLUTION;
-                        length = 40;
+                        length = Constants.SENSORS_AMOUNT;
                         System.Buffer.BlockCopy(ParameterModel.TempRozdzielczosc, 0, Data, 0, 80);
                         }
                     else if (i == 4)
                         {
                         addr = Constants.HOLDING_ADR_TEMP_CORRECTION;
-                        length = 40;
+                        length = Constants.SENSORS_AMOUNT;
                         System.Buffer.BlockCopy(ParameterModel.TempKorekta, 0, Data, 0, 80);
                         }
                     else if (i == 5)
@@ -1528,19 +1528,19 @@ namespace DalleVia.Presenter
                     else if (i == 10)
                         {
                         addr = Constants.HOLDING_ADR_HUMI_CORRECTION;
-                        length = 40;
+                        length = Constants.SENSORS_AMOUNT;
                         System.Buffer.BlockCopy(ParameterModel.WilgocKorekta, 0, Data, 0, 80);
                         }
                     else if (i == 11)
                         {
                         addr = Constants.HOLDING_ADR_TEMP_ON_RELAY;
-                        length = 40;
+                        length = Constants.SENSORS_AMOUNT;
                         System.Buffer.BlockCopy(ParameterModel.TempOnRelay, 0, Data, 0, 80);
                         }
                     else if (i == 12)
                         {
                         addr = Constants.HOLDING_ADR_TEMP_OFF_RELAY;
-                        length = 40;
+                        length = Constants.SENSORS_AMOUNT;
                         System.Buffer.BlockCopy(ParameterModel.TempOffRelay, 0, Data, 0, 80);
                         }
                     else if (i == 13)
@@ -1734,7 +1734,7 @@ namespace DalleVia.Presenter
                             FillSearchedSensorsCodes();
                             FillSearchedSensorsNames();
                             ParameterModel.SensorsSearchedMonitAllowed = true;
-                            for (int d = 0; d < 40; d++)
+                            for (int d = 0; d < Constants.SENSORS_AMOUNT; d++)
                                 {
                                 switch (ParameterModel.ROMkodyWyszukane[d, 0])
                                     {
@@ -1816,7 +1816,7 @@ namespace DalleVia.Presenter
 
                         View.BW_monit.RunWorkerAsync();
                         View.butOnline.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-                        for (int i = 0; i < 40; i++)
+                        for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                             {
                             View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE].Style.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
                             View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY].Style.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold);
@@ -1858,12 +1858,12 @@ namespace DalleVia.Presenter
                     {
                     for (int i = 0; i < 3; i++)
                         {
-                        int addr = Constants.INPUT_ADR_TEMPERATURE; int length = 40;
+                        int addr = Constants.INPUT_ADR_TEMPERATURE; int length = Constants.SENSORS_AMOUNT;
                         switch (i)
                             {
                             case 0:
                                 addr = Constants.INPUT_ADR_TEMPERATURE;
-                                length = 40;
+                                length = Constants.SENSORS_AMOUNT;
                                 break;
 
                             case 1:
@@ -1873,7 +1873,7 @@ namespace DalleVia.Presenter
 
                             case 2:
                                 addr = Constants.INPUT_ADR_HUMIDITY;
-                                length = 40;
+                                length = Constants.SENSORS_AMOUNT;
                                 break;
                             }
 
@@ -1946,7 +1946,7 @@ namespace DalleVia.Presenter
                     for (int i = 0; i < 3; i++)
                         {
                         int addr = Constants.INPUT_ADR_TEMPERATURE_SEARCHED;
-                        int length = 40;
+                        int length = Constants.SENSORS_AMOUNT;
                         switch (i)
                             {
                             case 0:
@@ -2042,7 +2042,7 @@ namespace DalleVia.Presenter
             }
             SetFontSave(View.butOnline, _fontRepository.GetButtonOnlineFont());
 
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
             {
                 SetFontSave(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE], _fontRepository.GetCellFont());
                 SetFontSave(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY], _fontRepository.GetCellFont());
@@ -2086,7 +2086,7 @@ namespace DalleVia.Presenter
                 {
                 SelectedSensorSearchedOld = ParameterModel.SearchedSelectedSensor;
 
-                for (int i = 0; i < 40; i++)
+                for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                     {
                     if (ParameterModel.ROMkodyWyszukane[i, 0] == 0xFF)
                         View.TabCzujWysz.Rows[i].DefaultCellStyle.BackColor = Color.LightGray;
@@ -2102,7 +2102,7 @@ namespace DalleVia.Presenter
                 {
                 SelectedSensorSavedOld = ParameterModel.SavedSelectedSensor;
 
-                for (int i = 0; i < 40; i++)
+                for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                     {
                     if (ParameterModel.ROMkodyZapisane[i, 0] == 0xFF)
                         View.TabCzujnikiWPamieci.Rows[i].DefaultCellStyle.BackColor = Color.LightGray;
@@ -2116,7 +2116,7 @@ namespace DalleVia.Presenter
 
         public void TimeToCheckTables()
         {
-            for (int j = 0; j < 40; j++)
+            for (int j = 0; j < Constants.SENSORS_AMOUNT; j++)
             {
                 bool flag = false;
                 byte[] toCheck = new byte[8];
@@ -2230,7 +2230,7 @@ namespace DalleVia.Presenter
                     nb++;
                     }
                 }
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 Color tocolor = Color.LightCoral;
                 if(col == 1)
@@ -2260,7 +2260,7 @@ namespace DalleVia.Presenter
 
         public void recolorTabZapisane()
             {
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
                 {
                 if (View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_ID].Style.BackColor == Color.OrangeRed)
                     {
@@ -2287,7 +2287,7 @@ namespace DalleVia.Presenter
         /// </summary>
         public void SavedTabMouseDown(object sender, DataGridViewCellMouseEventArgs e)
             {
-            if (e.RowIndex >= 0 && e.RowIndex <= 40)
+            if (e.RowIndex >= 0 && e.RowIndex <= Constants.SENSORS_AMOUNT)
                 {
                 SetChosedSavedSensor(e.RowIndex);
                 if (e.Button == MouseButtons.Right)
@@ -2334,7 +2334,7 @@ namespace DalleVia.Presenter
 
         public void SearchedTabMouseDown(object sender, DataGridViewCellMouseEventArgs e)
             {
-            if (e.RowIndex >= 0 && e.RowIndex <= 40)
+            if (e.RowIndex >= 0 && e.RowIndex <= Constants.SENSORS_AMOUNT)
                 {
                 ParameterModel.SearchedSelectedSensor = e.RowIndex;
                 if (e.Button == MouseButtons.Right)
@@ -2367,7 +2367,7 @@ namespace DalleVia.Presenter
 
         public void TabSearched_CellDoubleClicked(object sender, DataGridViewCellEventArgs e)
             {
-            if (e.RowIndex >= 0 && e.RowIndex <= 40)
+            if (e.RowIndex >= 0 && e.RowIndex <= Constants.SENSORS_AMOUNT)
                 {
                 addSensor(ParameterModel.SearchedSelectedSensor);
                 }
@@ -2375,7 +2375,7 @@ namespace DalleVia.Presenter
 
         public void delSensor(int SensorNb)
             {
-            if (SensorNb >= 0 && SensorNb <= 40)
+            if (SensorNb >= 0 && SensorNb <= Constants.SENSORS_AMOUNT)
                 {
                 for (int i = SensorNb; i < 39; i++)
                     {
@@ -2420,7 +2420,7 @@ namespace DalleVia.Presenter
             else
                 {
                 byte B1 = 0; int i1 = 0;
-                for (i1 = 0; i1 < 40; i1++)
+                for (i1 = 0; i1 < Constants.SENSORS_AMOUNT; i1++)
                     {
                     if (View.TabCzujnikiWPamieci.Rows[i1].Cells[COLUMN_NB_SAVED_SENSORS_CODES].Value == null)
                         break;
@@ -2437,7 +2437,7 @@ namespace DalleVia.Presenter
                         }
                     }
 
-                if (i1 >= 40)
+                if (i1 >= Constants.SENSORS_AMOUNT)
                     {
                     MessageBox.Show("Brak miejsca na kolejny czujnik", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -2463,7 +2463,7 @@ namespace DalleVia.Presenter
         /// </summary>
         public bool UpSensor()
             {
-            if (ParameterModel.SavedSelectedSensor <= 0 || ParameterModel.SavedSelectedSensor > 40)
+            if (ParameterModel.SavedSelectedSensor <= 0 || ParameterModel.SavedSelectedSensor > Constants.SENSORS_AMOUNT)
                 return false;
 
             for (int i = 1; i <= COLUMN_NB_SAVED_SENSORS_PRESS_CORE; i++)
@@ -2500,7 +2500,7 @@ namespace DalleVia.Presenter
 
         public void TabSaved_CellDoubleClicked(object sender, DataGridViewCellEventArgs e)
             {
-            if (e.RowIndex >= 0 && e.RowIndex <= 40)
+            if (e.RowIndex >= 0 && e.RowIndex <= Constants.SENSORS_AMOUNT)
                 {
                 int Index = e.RowIndex;
                 while (Index < 39)
@@ -2512,7 +2512,7 @@ namespace DalleVia.Presenter
 
         public void SearchedToSaved()
             {
-            for (int i1 = 0; i1 < 40;  i1++)
+            for (int i1 = 0; i1 < Constants.SENSORS_AMOUNT;  i1++)
                     {
                     View.TabCzujnikiWPamieci.Rows[i1].Cells[COLUMN_NB_SAVED_SENSORS_CODES].Value = View.TabCzujWysz.Rows[i1].Cells[1].Value;
                     View.TabCzujnikiWPamieci.Rows[i1].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value = View.TabCzujWysz.Rows[i1].Cells[2].Value;
@@ -2536,7 +2536,7 @@ namespace DalleVia.Presenter
         /// </summary>
         public bool SetChosedSavedSensor(int SensorNb)
             {
-            if (SensorNb < 0 || SensorNb > 40)
+            if (SensorNb < 0 || SensorNb > Constants.SENSORS_AMOUNT)
                 return false;
 
             ParameterModel.SavedSelectedSensor = SensorNb;
