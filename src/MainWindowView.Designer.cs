@@ -80,7 +80,7 @@ namespace DalleVia
             this.butOdczytajUstawienia = new System.Windows.Forms.Button();
             this.butZapiszUstawienia = new System.Windows.Forms.Button();
             this.butDomyslne = new System.Windows.Forms.Button();
-            this.textBoxAdresIP = new System.Windows.Forms.TextBox();
+            this.textBoxAdresID = new System.Windows.Forms.TextBox();
             this.radioButton115200 = new System.Windows.Forms.RadioButton();
             this.radioButton19200 = new System.Windows.Forms.RadioButton();
             this.radioButton9600 = new System.Windows.Forms.RadioButton();
@@ -485,7 +485,7 @@ namespace DalleVia
             // 
             // groupBoxAdres
             // 
-            this.groupBoxAdres.Controls.Add(this.textBoxAdresIP);
+            this.groupBoxAdres.Controls.Add(this.textBoxAdresID);
             this.groupBoxAdres.Location = new System.Drawing.Point(12, 12);
             this.groupBoxAdres.Name = "groupBoxAdres";
             this.groupBoxAdres.Size = new System.Drawing.Size(200, 55);
@@ -592,11 +592,11 @@ namespace DalleVia
             this.butDomyslne.UseVisualStyleBackColor = true;
             this.butDomyslne.Click += new System.EventHandler(this.butDomyslne_Click);
             // 
-            // textBoxAdresIP
+            // textBoxAdresID
             // 
-            this.textBoxAdresIP.Location = new System.Drawing.Point(12, 22);
-            this.textBoxAdresIP.Name = "textBoxAdresIP";
-            this.textBoxAdresIP.Size = new System.Drawing.Size(100, 20);
+            this.textBoxAdresID.Location = new System.Drawing.Point(12, 22);
+            this.textBoxAdresID.Name = "textBoxAdresID";
+            this.textBoxAdresID.Size = new System.Drawing.Size(100, 20);
             // 
             // radioButton115200
             // 
@@ -961,7 +961,7 @@ namespace DalleVia
         private System.Windows.Forms.Button butOdczytajUstawienia;
         private System.Windows.Forms.Button butZapiszUstawienia;
         private System.Windows.Forms.Button butDomyslne;
-        public System.Windows.Forms.TextBox textBoxAdresIP;
+        public System.Windows.Forms.TextBox textBoxAdresID;
         public System.Windows.Forms.RadioButton radioButton115200;
         public System.Windows.Forms.RadioButton radioButton19200;
         public System.Windows.Forms.RadioButton radioButton9600;

@@ -160,7 +160,7 @@ namespace DalleVia.Tests
             _presenter.OnUstawieniaClick();
 
             var view = _presenter.View;
-            Assert.Equal("17", view.textBoxAdresIP.Text);
+            Assert.Equal("17", view.textBoxAdresID.Text);
             Assert.True(view.radioButton19200.Checked);
             Assert.True(view.radioButPariEven.Checked);
             Assert.True(view.radioButStopB_2.Checked);
@@ -174,7 +174,7 @@ namespace DalleVia.Tests
             _presenter.OnDomyslneClick();
             _presenter.OnOnlineClick();
             _presenter.OnUstawieniaClick();
-            Assert.Equal("17", view.textBoxAdresIP.Text);
+            Assert.Equal("17", view.textBoxAdresID.Text);
             Assert.True(view.radioButton19200.Checked);
             Assert.False(view.butOnline.Font.Bold);
 

@@ -867,7 +867,7 @@ namespace DalleVia.Presenter
                     else
                         {
                         View.changeStatusStripText("Monitoring temperatury wyłączony");
-                        View.textBoxAdresIP.Text = Convert.ToString(Buffer[6]);
+                        View.textBoxAdresID.Text = Convert.ToString(Buffer[6]);
 
                         if (Buffer[10] == 4)
                             View.radioButton19200.Checked = true;
@@ -949,7 +949,7 @@ namespace DalleVia.Presenter
 
             try
                 {
-                addrr = Convert.ToDecimal(View.textBoxAdresIP.Text);
+                addrr = Convert.ToDecimal(View.textBoxAdresID.Text);
                 if (addrr > 0 && addrr <= 247)
                     ID_bus = Convert.ToByte(addrr);
                 else
@@ -1091,7 +1091,7 @@ namespace DalleVia.Presenter
 
         public void OnDomyslneClick()
             {
-            View.textBoxAdresIP.Text = "135";
+            View.textBoxAdresID.Text = "135";
             View.radioButton115200.Checked = true;
             View.radioButParNone.Checked = true;
             View.radioButStopB_0.Checked = true;
