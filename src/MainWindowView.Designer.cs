@@ -92,8 +92,8 @@ namespace DalleVia
             this.radioButStopB_0 = new System.Windows.Forms.RadioButton();
             this.radioButStopB_1 = new System.Windows.Forms.RadioButton();
             this.radioButStopB_2 = new System.Windows.Forms.RadioButton();
-            this.radioButton1 = new System.Windows.Forms.RadioButton();
-            this.radioButton2 = new System.Windows.Forms.RadioButton();
+            this.radioButRead1 = new System.Windows.Forms.RadioButton();
+            this.radioButRead2 = new System.Windows.Forms.RadioButton();
             this.radioButConv1 = new System.Windows.Forms.RadioButton();
             this.radioButConv2 = new System.Windows.Forms.RadioButton();
             this.radioButtonRelayMethodeArea = new System.Windows.Forms.RadioButton();
@@ -529,8 +529,8 @@ namespace DalleVia
             // 
             // groupBoxOdczyt
             // 
-            this.groupBoxOdczyt.Controls.Add(this.radioButton1);
-            this.groupBoxOdczyt.Controls.Add(this.radioButton2);
+            this.groupBoxOdczyt.Controls.Add(this.radioButRead1);
+            this.groupBoxOdczyt.Controls.Add(this.radioButRead2);
             this.groupBoxOdczyt.Location = new System.Drawing.Point(450, 12);
             this.groupBoxOdczyt.Name = "groupBoxOdczyt";
             this.groupBoxOdczyt.Size = new System.Drawing.Size(220, 75);
@@ -686,21 +686,21 @@ namespace DalleVia
             this.radioButStopB_2.Text = "2";
             this.radioButStopB_2.UseVisualStyleBackColor = true;
             // 
-            // radioButton1
+            // radioButRead1
             // 
-            this.radioButton1.AutoSize = true;
-            this.radioButton1.Location = new System.Drawing.Point(12, 20);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Text = "Metoda 1";
-            this.radioButton1.UseVisualStyleBackColor = true;
+            this.radioButRead1.AutoSize = true;
+            this.radioButRead1.Location = new System.Drawing.Point(12, 20);
+            this.radioButRead1.Name = "radioButRead1";
+            this.radioButRead1.Text = "Metoda 1";
+            this.radioButRead1.UseVisualStyleBackColor = true;
             // 
-            // radioButton2
+            // radioButRead2
             // 
-            this.radioButton2.AutoSize = true;
-            this.radioButton2.Location = new System.Drawing.Point(12, 44);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Text = "Metoda 2";
-            this.radioButton2.UseVisualStyleBackColor = true;
+            this.radioButRead2.AutoSize = true;
+            this.radioButRead2.Location = new System.Drawing.Point(12, 44);
+            this.radioButRead2.Name = "radioButRead2";
+            this.radioButRead2.Text = "Metoda 2";
+            this.radioButRead2.UseVisualStyleBackColor = true;
             // 
             // radioButConv1
             // 
@@ -973,8 +973,8 @@ namespace DalleVia
         public System.Windows.Forms.RadioButton radioButStopB_0;
         public System.Windows.Forms.RadioButton radioButStopB_1;
         public System.Windows.Forms.RadioButton radioButStopB_2;
-        public System.Windows.Forms.RadioButton radioButton1;
-        public System.Windows.Forms.RadioButton radioButton2;
+        public System.Windows.Forms.RadioButton radioButRead1;
+        public System.Windows.Forms.RadioButton radioButRead2;
         public System.Windows.Forms.RadioButton radioButConv1;
         public System.Windows.Forms.RadioButton radioButConv2;
         public System.Windows.Forms.RadioButton radioButtonRelayMethodeArea;

@@ -164,7 +164,7 @@ namespace DalleVia.Tests
             Assert.True(view.radioButton19200.Checked);
             Assert.True(view.radioButPariEven.Checked);
             Assert.True(view.radioButStopB_2.Checked);
-            Assert.True(view.radioButton2.Checked);
+            Assert.True(view.radioButRead2.Checked);
             Assert.True(view.radioButConv2.Checked);
             Assert.False(view.checkBoxAutopodmiana.Checked);
             Assert.True(view.radioButtonRelayMethodeHysteresis.Checked);

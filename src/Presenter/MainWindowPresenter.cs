@@ -909,9 +909,9 @@ namespace DalleVia.Presenter
 
                         var temp = Buffer[24] | Buffer[23] << 8;
                         if (temp == 1f)
-                            View.radioButton2.Checked = true;
+                            View.radioButRead2.Checked = true;
                         else
-                            View.radioButton1.Checked = true;
+                            View.radioButRead1.Checked = true;
 
                         var conv = Buffer[26] | Buffer[25] << 8;
                         if (conv == 1f)
@@ -1010,9 +1010,9 @@ namespace DalleVia.Presenter
                 return;
                 }
 
-            if (View.radioButton1.Checked == true)
+            if (View.radioButRead1.Checked == true)
                 read_method = 0;
-            else if (View.radioButton2.Checked == true)
+            else if (View.radioButRead2.Checked == true)
                 read_method = 1;
             else
                 {
@@ -1096,7 +1096,7 @@ namespace DalleVia.Presenter
             View.radioButParNone.Checked = true;
             View.radioButStopB_0.Checked = true;
             View.checkBoxAutopodmiana.Checked = true;
-            View.radioButton1.Checked = true;
+            View.radioButRead1.Checked = true;
             View.radioButConv1.Checked = true;
             View.radioButtonRelayMethodeArea.Checked = true;
             }
