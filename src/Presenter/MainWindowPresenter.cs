@@ -846,15 +846,15 @@ namespace DalleVia.Presenter
                 return;
                 }
 
-            byte[] Answer = new byte[8];
+            byte[] Send = new byte[8];
             byte[] Buffer = new byte[255];
             int addr = 0;
             int length = 20;
 
-            Frame.FrameHoldingRead(ref Answer, addr, length);
+            Frame.FrameHoldingRead(ref Send, addr, length);
 
             serialMgr.ClearBuffers();
-            serialMgr.SendData(Answer, 8); //wysłanie ramki
+            serialMgr.SendData(Send, 8); //wysłanie ramki
             Thread.Sleep(100);
 
             int c = serialMgr.WaitForResponse(ref Buffer, Buffer.Length, 200);
@@ -1127,15 +1127,15 @@ namespace DalleVia.Presenter
                 return;
             }
 
-            byte[] Answer = new byte[8];
+            byte[] Send = new byte[8];
             byte[] Buffer = new byte[255];
             int addr = Constants.INPUT_ADR_FIRMWERE_VER;
             int length = 1;
 
-            Frame.FrameInputRead(ref Answer, addr, length);
+            Frame.FrameInputRead(ref Send, addr, length);
 
             serialMgr.ClearBuffers();
-            serialMgr.SendData(Answer, 8); //wysłanie ramki
+            serialMgr.SendData(Send, 8); //wysłanie ramki
             Thread.Sleep(10);
 
             int c = serialMgr.WaitForResponse(ref Buffer, Buffer.Length, 200);
@@ -1174,7 +1174,7 @@ namespace DalleVia.Presenter
             {
             for (int i = 0; i < 14; i++)
                 {
-                byte[] Answer = new byte[8];
+                byte[] Send = new byte[8];
                 byte[] Buffer = new byte[255];
                 int addr = 0;
                 int length = 0;
@@ -1253,10 +1253,10 @@ namespace DalleVia.Presenter
 
 
 
-                Frame.FrameHoldingRead(ref Answer, addr, length);
+                Frame.FrameHoldingRead(ref Send, addr, length);
 
                 serialMgr.ClearBuffers();
-                serialMgr.SendData(Answer, 8); //wysłanie ramki
+                serialMgr.SendData(Send, 8); //wysłanie ramki
                 Thread.Sleep(10);
 
                 long timeout = 200;
@@ -1618,7 +1618,7 @@ namespace DalleVia.Presenter
                 return;
             }
 
-            byte[] Answer = new byte[11];
+            byte[] Send = new byte[11];
             byte[] Buffer = new byte[255];
             int addr = Constants.SEARCH_SENSORS_REGISTER;
             int length = 1;
@@ -1626,10 +1626,10 @@ namespace DalleVia.Presenter
             dataa[0] = 0;
             dataa[1] = 1;  //trzeba wysyłac pod tym adresem dowolne dane, aby urządzenie wykonywało polecenie szukania czujników
 
-            Frame.FrameHoldingSave(ref Answer, addr, length, ref dataa);
+            Frame.FrameHoldingSave(ref Send, addr, length, ref dataa);
 
             serialMgr.ClearBuffers();
-            serialMgr.SendData(Answer, 11); //wysłanie ramki
+            serialMgr.SendData(Send, 11); //wysłanie ramki
             Thread.Sleep(100);
 
             int c = serialMgr.WaitForResponse(ref Buffer, Buffer.Length, 200);
@@ -1678,7 +1678,7 @@ namespace DalleVia.Presenter
 
             for (int i = 0; i < 4; i++)
                 {
-                byte[] Answer = new byte[12];
+                byte[] Send = new byte[12];
                 byte[] Buffer = new byte[255];
                 int addr = 0;
                 int length = 0;
@@ -1705,10 +1705,10 @@ namespace DalleVia.Presenter
                     length = 1;
                     }
 
-                Frame.FrameInputRead(ref Answer, addr, length);
+                Frame.FrameInputRead(ref Send, addr, length);
 
                 serialMgr.ClearBuffers();
-                serialMgr.SendData(Answer, 8);
+                serialMgr.SendData(Send, 8);
                 Thread.Sleep(100);
 
                 int c = serialMgr.WaitForResponse(ref Buffer, Buffer.Length, 200);
@@ -1850,7 +1850,7 @@ namespace DalleVia.Presenter
 
              
 
-                byte[] Answer = new byte[8];
+                byte[] Send = new byte[8];
                 byte[] Buffer = new byte[255];
 
                 #region czytanie parametrów czujników
@@ -1878,10 +1878,10 @@ namespace DalleVia.Presenter
                             }
 
 
-                        Frame.FrameInputRead(ref Answer, addr, length);
+                        Frame.FrameInputRead(ref Send, addr, length);
 
                         serialMgr.ClearBuffers();
-                        serialMgr.SendData(Answer, 8); //wysłanie ramki
+                        serialMgr.SendData(Send, 8); //wysłanie ramki
                         Thread.Sleep(150);
                         Thread.Sleep(10);
 
@@ -1962,10 +1962,10 @@ namespace DalleVia.Presenter
                                 break;
                             }
 
-                        Frame.FrameInputRead(ref Answer, addr, length);
+                        Frame.FrameInputRead(ref Send, addr, length);
 
                         serialMgr.ClearBuffers();
-                        serialMgr.SendData(Answer, 8); //wysłanie ramki
+                        serialMgr.SendData(Send, 8); //wysłanie ramki
                         Thread.Sleep(150);
 
                         int c = serialMgr.WaitForResponse(ref Buffer, Buffer.Length, 200);
@@ -2803,7 +2803,7 @@ namespace DalleVia.Presenter
             {
             for (int i = 0; i < 1; i++)
                 {
-                byte[] Answer = new byte[8];
+                byte[] Send = new byte[8];
                 byte[] Buffer = new byte[255];
                 int addr = 0;
                 int length = 0;
@@ -2814,10 +2814,10 @@ namespace DalleVia.Presenter
                     addr = Constants.HOLDING_ADR_WI_FI_PARAMS;
                     length = 58;
                     }
-                Frame.FrameHoldingRead(ref Answer, addr, length);
+                Frame.FrameHoldingRead(ref Send, addr, length);
 
                 serialMgr.ClearBuffers();
-                serialMgr.SendData(Answer, 8); //wysłanie ramki
+                serialMgr.SendData(Send, 8); //wysłanie ramki
                 Thread.Sleep(10);
 
                 int c = serialMgr.WaitForResponse(ref Buffer, Buffer.Length, 200);
@@ -2896,7 +2896,7 @@ namespace DalleVia.Presenter
             int SendCounter = 0;
             while (!worker.CancellationPending)
                 {
-                byte[] Answer = new byte[8];
+                byte[] Send = new byte[8];
                 byte[] Buffer = new byte[255];
 
                 Thread.Sleep(100);
@@ -2920,10 +2920,10 @@ namespace DalleVia.Presenter
                         }
                     int addr = Constants.INPUT_ADR_WIFI_STATUS; int length = 64;
 
-                    Frame.FrameInputRead(ref Answer, addr, length);
+                    Frame.FrameInputRead(ref Send, addr, length);
 
                     serialMgr.ClearBuffers();
-                    serialMgr.SendData(Answer, 8); //wysłanie ramki
+                    serialMgr.SendData(Send, 8); //wysłanie ramki
                     Thread.Sleep(150);
 
                     int c = serialMgr.WaitForResponse(ref Buffer, Buffer.Length, 200);
