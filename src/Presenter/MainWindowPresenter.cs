@@ -1622,11 +1622,11 @@ namespace DalleVia.Presenter
             byte[] Buffer = new byte[255];
             int addr = Constants.SEARCH_SENSORS_REGISTER;
             int length = 1;
-            byte[] dataa = new byte[10];
-            dataa[0] = 0;
-            dataa[1] = 1;  //trzeba wysyłac pod tym adresem dowolne dane, aby urządzenie wykonywało polecenie szukania czujników
+            byte[] data = new byte[10];
+            data[0] = 0;
+            data[1] = 1;  //trzeba wysyłac pod tym adresem dowolne dane, aby urządzenie wykonywało polecenie szukania czujników
 
-            Frame.FrameHoldingSave(ref Send, addr, length, ref dataa);
+            Frame.FrameHoldingSave(ref Send, addr, length, ref data);
 
             serialMgr.ClearBuffers();
             serialMgr.SendData(Send, 11); //wysłanie ramki
@@ -2556,12 +2556,12 @@ namespace DalleVia.Presenter
             IEnumerable<Sensor> _sensors;
             _sensors = _sensorRepository.GetAll();
 
-            SaveFileDialog openFileDialog = new SaveFileDialog();
-            openFileDialog.Filter = "(*.csv)|*.csv";
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "(*.csv)|*.csv";
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
 
-                SaveToCSVService _csv = new SaveToCSVService(openFileDialog.FileName, _sensors);
+                SaveToCSVService _csv = new SaveToCSVService(saveFileDialog.FileName, _sensors);
                 _csv.Save();
                 }
             }
@@ -2577,14 +2577,14 @@ namespace DalleVia.Presenter
                 {
 
                 ReadFromCSV _csv = new ReadFromCSV(openFileDialog.FileName);
-                IEnumerable<Sensor> x = _csv.Read();
-                if (x == null)
+                IEnumerable<Sensor> sensors = _csv.Read();
+                if (sensors == null)
                     {
                     MessageBox.Show("Nieprawidłowa struktura pliku CSV.", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 else
                     {
-                    _sensorRepository.Update(x);
+                    _sensorRepository.Update(sensors);
                     UpdateTable();
                     }
 
