@@ -691,7 +691,7 @@ namespace DalleVia.Presenter
             {
                 temprel = 0;
                 if (Convert.ToBoolean(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value))
-                    temprel = Convert.ToInt32(1 << i);
+                    temprel = 1 << i;
 
                 relcz = relcz | temprel;
             }
@@ -707,7 +707,7 @@ namespace DalleVia.Presenter
             {
                 temprel = 0;
                 if (Convert.ToBoolean(View.TabCzujnikiWPamieci.Rows[i + 32].Cells[COLUMN_NB_SAVED_SENSORS_RELAY].Value))
-                    temprel = Convert.ToInt32(1 << i);
+                    temprel = 1 << i;
 
                 relcz = relcz | temprel;
             }
@@ -781,8 +781,7 @@ namespace DalleVia.Presenter
                     try
                         {
                         string tmp = View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_NAMES].Value.ToString();
-                        byte[] b = new byte[16];
-                        b = Encoding.GetEncoding("Windows-1250").GetBytes(tmp);
+                        byte[] b = Encoding.GetEncoding("Windows-1250").GetBytes(tmp);
                         if (b.Length <= 16)
                             Buffer.BlockCopy(b, 0, Temp, i * 16, b.Length);
                         else
@@ -1151,7 +1150,7 @@ namespace DalleVia.Presenter
                     ParameterModel.FirmwareVersion = Buffer[4] | Buffer[3] << 8;
 
                     var result = string.Format("{0:N2}", ParameterModel.FirmwareVersion / 100.0);
-                    MessageBox.Show("  v." + Convert.ToString(result), "Wersja firmware", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("  v." + result, "Wersja firmware", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             else
@@ -1769,9 +1768,7 @@ namespace DalleVia.Presenter
                             }
                         else if (i == 3)
                             {
-                            byte Boff = Buffer[4];
-
-                            View.changeStatusStripText("Liczba znalezionych czujników: " + Convert.ToString(Boff));
+                            View.changeStatusStripText("Liczba znalezionych czujników: " + Convert.ToString(Buffer[4]));
                             }
                         }
                     }
@@ -2309,7 +2306,7 @@ namespace DalleVia.Presenter
         // procedura obłsugująca kliknięcie na menu popup w tabelce zapisanych czujników
         public void SavedTab_contex_Clicked(object sender, ToolStripItemClickedEventArgs e)
             {
-            switch (e.ClickedItem.Name.ToString())
+            switch (e.ClickedItem.Name)
                 {
                 case "Del":
                     delSensor(ParameterModel.SavedSelectedSensor);
@@ -2354,7 +2351,7 @@ namespace DalleVia.Presenter
 
         public void SearchedTab_contex_Clicked(object sender, ToolStripItemClickedEventArgs e)
             {
-            switch (e.ClickedItem.Name.ToString())
+            switch (e.ClickedItem.Name)
                 {
                 case "Add":
                     addSensor(ParameterModel.SearchedSelectedSensor);
@@ -2468,8 +2465,7 @@ namespace DalleVia.Presenter
 
             for (int i = 1; i <= COLUMN_NB_SAVED_SENSORS_PRESS_CORE; i++)
                 {
-                object temp = null;
-                temp = View.TabCzujnikiWPamieci.Rows[ParameterModel.SavedSelectedSensor].Cells[i].Value;
+                object temp = View.TabCzujnikiWPamieci.Rows[ParameterModel.SavedSelectedSensor].Cells[i].Value;
                 View.TabCzujnikiWPamieci.Rows[ParameterModel.SavedSelectedSensor].Cells[i].Value = View.TabCzujnikiWPamieci.Rows[(ParameterModel.SavedSelectedSensor - 1)].Cells[i].Value;
                 View.TabCzujnikiWPamieci.Rows[(ParameterModel.SavedSelectedSensor - 1)].Cells[i].Value = temp;
                 }
@@ -2488,8 +2484,7 @@ namespace DalleVia.Presenter
 
             for (int i = 1; i <= COLUMN_NB_SAVED_SENSORS_PRESS_CORE; i++)
                 {
-                object temp = null;
-                temp = View.TabCzujnikiWPamieci.Rows[ParameterModel.SavedSelectedSensor].Cells[i].Value;
+                object temp = View.TabCzujnikiWPamieci.Rows[ParameterModel.SavedSelectedSensor].Cells[i].Value;
                 View.TabCzujnikiWPamieci.Rows[ParameterModel.SavedSelectedSensor].Cells[i].Value = View.TabCzujnikiWPamieci.Rows[(ParameterModel.SavedSelectedSensor + 1)].Cells[i].Value;
                 View.TabCzujnikiWPamieci.Rows[(ParameterModel.SavedSelectedSensor + 1)].Cells[i].Value = temp;
                 }
@@ -2553,8 +2548,7 @@ namespace DalleVia.Presenter
         public void SaveToCSV()
             {
             UpdateSensorRepository();
-            IEnumerable<Sensor> _sensors;
-            _sensors = _sensorRepository.GetAll();
+            IEnumerable<Sensor> _sensors = _sensorRepository.GetAll();
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "(*.csv)|*.csv";
@@ -2623,8 +2617,7 @@ namespace DalleVia.Presenter
         /// </summary>
         private void UpdateTable()
             {
-            IEnumerable<Sensor> sensors;
-            sensors = _sensorRepository.GetAll();
+            IEnumerable<Sensor> sensors = _sensorRepository.GetAll();
             View.TabCzujnikiWPamieci.Rows.Clear();
             int cnt = 0;
             foreach (Sensor sens in sensors)
@@ -2695,15 +2688,13 @@ namespace DalleVia.Presenter
                 {
                     try
                     {
-                        byte[] b = new byte[32];
-                        b = Encoding.GetEncoding("Windows-1250").GetBytes(View.textBoxSSID.Text);
+                        byte[] b = Encoding.GetEncoding("Windows-1250").GetBytes(View.textBoxSSID.Text);
                         if (b.Length <= 32)
                             Buffer.BlockCopy(b, 0, SSID, 0, b.Length);
                         else
                             Buffer.BlockCopy(b, 0, SSID, 0, 32);
 
-                        byte[] t = new byte[64];
-                        t = Encoding.GetEncoding("Windows-1250").GetBytes(View.textBoxPASS.Text);
+                        byte[] t = Encoding.GetEncoding("Windows-1250").GetBytes(View.textBoxPASS.Text);
                         if (t.Length <= 64)
                             Buffer.BlockCopy(t, 0, PASS, 0, t.Length);
                         else
