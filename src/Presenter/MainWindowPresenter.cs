@@ -1284,18 +1284,18 @@ namespace DalleVia.Presenter
                         else if (i == 2)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.ROMkodyZapisane, 256, 64);
-                            InvokeSave(FillSavedSensorsCodes);
+                            InvokeSafe(FillSavedSensorsCodes);
                             ParameterModel.SensorsSavedMonitAllowed = true;
                             }
                         else if (i == 3)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.TempRozdzielczosc, 0, 80);
-                            InvokeSave(FillTempResolution);
+                            InvokeSafe(FillTempResolution);
                             }
                         else if (i == 4)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.TempKorekta, 0, 80);
-                            InvokeSave(FillTempCorrection);
+                            InvokeSafe(FillTempCorrection);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
                         else if (i == 5)
@@ -1317,31 +1317,31 @@ namespace DalleVia.Presenter
                         else if (i == 9)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.Descriptions, 512, 128);
-                            InvokeSave(FillDescriptions);
+                            InvokeSafe(FillDescriptions);
                             View.changeStatusStripText("Odczytano Opisy czujników");
                             }
                         else if (i == 10)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.WilgocKorekta, 0, 80);
-                            InvokeSave(FillHumiCorrection);
+                            InvokeSafe(FillHumiCorrection);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
                         else if (i == 11)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.TempOnRelay, 0, 80);
-                            InvokeSave(FillTempRelayOn);
+                            InvokeSafe(FillTempRelayOn);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
                         else if (i == 12)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.TempOffRelay, 0, 80);
-                            InvokeSave(FillTempRelayOff);
+                            InvokeSafe(FillTempRelayOff);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
                         else if (i == 13)
                             {
                             System.Buffer.BlockCopy(Buffer, 3, ParameterModel.Sensors_with_relay, 0, 6);
-                            InvokeSave(FillSensorsWithRelay);
+                            InvokeSafe(FillSensorsWithRelay);
                             View.changeStatusStripText("Odczytano parametry zapisanych czujników");
                             }
 
@@ -1904,17 +1904,17 @@ namespace DalleVia.Presenter
                                     {
                                     case 0:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SavedSensors_TempValue, 0, 80);
-                                        InvokeSave(FillTemperatureSavedSensors);
+                                        InvokeSafe(FillTemperatureSavedSensors);
                                         break;
 
                                     case 1:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.RelayExceedStatus, 0, 6);
-                                        InvokeSave(() => ColorRelayExceeding(1));
+                                        InvokeSafe(() => ColorRelayExceeding(1));
                                         break;
 
                                     case 2:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SavedSensors_HumiValue, 0, 80);
-                                        InvokeSave(FillHumiditySavedSensors);
+                                        InvokeSafe(FillHumiditySavedSensors);
                                         break;
                                     }
                                 Thread.Sleep(100);
@@ -1980,17 +1980,17 @@ namespace DalleVia.Presenter
                                     {
                                     case 0:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SearchedSensors_TempValue, 0, 80);
-                                        InvokeSave(FillTemperatureSearchedSensors);
+                                        InvokeSafe(FillTemperatureSearchedSensors);
                                         break;
 
                                     case 1:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SearchedSensors_HumiValue, 0, 80);
-                                        InvokeSave(FillHumiditySearchedSensors);
+                                        InvokeSafe(FillHumiditySearchedSensors);
                                         break;
 
                                     case 2:
                                         System.Buffer.BlockCopy(Buffer, 3, ParameterModel.SearchedSensors_PresValue, 0, 80);
-                                        InvokeSave(FillPressureSearchedSensors);
+                                        InvokeSafe(FillPressureSearchedSensors);
                                         break;
                                     }
                                 }
@@ -2028,7 +2028,7 @@ namespace DalleVia.Presenter
         /// </summary>
         private void StopBW_Monit()
         {
-            InvokeSave(this.recolorTabZapisane);
+            InvokeSafe(this.recolorTabZapisane);
             View.BW_monit.CancelAsync();
             Thread.Sleep(100);
             string error = null;
@@ -2037,16 +2037,16 @@ namespace DalleVia.Presenter
                 if (serialMgr.zamknij_port(ref error) == false)
                     View.changeStatusStripText(error);
             }
-            SetFontSave(View.butOnline, _fontRepository.GetButtonOnlineFont());
+            SetFontSafe(View.butOnline, _fontRepository.GetButtonOnlineFont());
 
             for (int i = 0; i < Constants.SENSORS_AMOUNT; i++)
             {
-                SetFontSave(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE], _fontRepository.GetCellFont());
-                SetFontSave(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY], _fontRepository.GetCellFont());
+                SetFontSafe(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_TEMPERATURE], _fontRepository.GetCellFont());
+                SetFontSafe(View.TabCzujnikiWPamieci.Rows[i].Cells[COLUMN_NB_SAVED_SENSORS_HUMIDITY], _fontRepository.GetCellFont());
             }
             View.changeStatusStripText("Monitoring temperatury wyłączony");
         }
-        private void SetFontSave(Control control, Font font)
+        private void SetFontSafe(Control control, Font font)
             {
             if (View.InvokeRequired)
                 {
@@ -2055,7 +2055,7 @@ namespace DalleVia.Presenter
             else
                 control.Font = font;
             }
-        private void SetFontSave(DataGridViewCell cell, Font font)
+        private void SetFontSafe(DataGridViewCell cell, Font font)
             {
             if (View.InvokeRequired)
                 {
@@ -2064,7 +2064,7 @@ namespace DalleVia.Presenter
             else
                 cell.Style.Font = font;
             }
-        private void InvokeSave(Action action)
+        private void InvokeSafe(Action action)
             {
             if (View.InvokeRequired)
                 View.BeginInvoke(action);
