@@ -15,7 +15,7 @@ using Xunit;
 namespace DalleVia.Tests
 {
     /// <summary>
-    /// Jobs that talk to the device stand-in (stubs/device.py) over the real serial path; DALLEVIA_PORT names its port.
+    /// Actions that talk to the device stand-in (stubs/device.py) over the real serial path; DALLEVIA_PORT names its port.
     /// </summary>
     public class DeviceTests
     {
